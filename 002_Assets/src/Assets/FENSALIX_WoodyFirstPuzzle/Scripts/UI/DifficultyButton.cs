@@ -1,0 +1,13 @@
+using UnityEngine;
+
+[System.Serializable]
+public class DifficultyButton : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

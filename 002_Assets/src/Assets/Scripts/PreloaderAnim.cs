@@ -1,0 +1,35 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using Boo.Lang;
+
+[Serializable]
+public class PreloaderAnim : MonoBehaviour
+{
+	public GameObject cube1;
+	public GameObject cube2;
+
+	public PreloaderAnim()
+	{
+	}
+
+  public virtual IEnumerator Start()
+  {
+    GameObject firstCube = this.cube1;
+    Hashtable firstArgs = new Hash();
+    firstArgs.Add("y", 0.5f);
+    firstArgs.Add("time", 1);
+    firstArgs.Add("easetype", "easeInQuad");
+    firstArgs.Add("looptype", iTween.LoopType.pingPong);
+    iTween.MoveTo(firstCube, firstArgs);
+    yield return new WaitForSeconds(1f);
+    GameObject secondCube = this.cube2;
+    Hashtable secondArgs = new Hash();
+    secondArgs.Add("y", 0.5f);
+    secondArgs.Add("time", 1);
+    secondArgs.Add("easetype", "easeInQuad");
+    secondArgs.Add("looptype", iTween.LoopType.pingPong);
+    iTween.MoveTo(secondCube, secondArgs);
+  }
+
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using Boo.Lang;
+
+[Serializable]
+public class PreloaderScript : MonoBehaviour
+{
+	public ScenesList levelToLoad;
+	public AsyncOperation @async;
+
+	public PreloaderScript()
+	{
+	}
+
+  public virtual void Awake()
+  {
+    PreloaderScript preloader = this;
+    this.StartCoroutine_Auto(preloader.loadNextLevel());
+  }
+
+  private IEnumerator loadNextLevel()
+  {
+    this.StartCoroutine_Auto(BlackFader.instance.fadeOut(true));
+    yield return new WaitForSeconds(0.5f);
+    this.@async = Application.LoadLevelAsync(Scenes.getScene(this.levelToLoad));
+  }
+
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Collections;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using Prime31;
+
+[Serializable]
+public class TheFirst : MonoBehaviour
+{
+	public TheFirst()
+	{
+	}
+
+  public virtual void Awake()
+  {
+    UnityEngine.Object.DontDestroyOnLoad(this.gameObject);
+    string ConnectionType = null;
+    string before = null;
+    NetworkReachability reachability = Application.internetReachability;
+    if (reachability == NetworkReachability.ReachableViaLocalAreaNetwork)
+    {
+      before = FlurryEvents.YES;
+      ConnectionType = FlurryEvents.INTERNET_WIFI;
+    }
+    else if (reachability == NetworkReachability.ReachableViaCarrierDataNetwork)
+    {
+      before = FlurryEvents.YES;
+      ConnectionType = FlurryEvents.INTERNET_3G;
+    }
+    else if (reachability == NetworkReachability.NotReachable)
+    {
+      before = FlurryEvents.NO;
+      ConnectionType = FlurryEvents.INTERNET_NO;
+    }
+    Dictionary<string, string> param = new Dictionary<string, string>();
+    if (!Configuration.flurryUnique(RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.INTERNET_CONNECTIVITY)))
+    {
+      param[FlurryEvents.BY_UNIQUE] = before;
+      Configuration.flurryUnique(RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.INTERNET_CONNECTIVITY), true);
+    }
+    else
+    {
+      param[FlurryEvents.BY_SESSION] = before;
+    }
+    param["ConnectionType"] = ConnectionType;
+    FlurryAnalytics.logEvent(FlurryEvents.INTERNET_CONNECTIVITY, param, false);
+    Configuration.appLaunchCounter(Configuration.appLaunchCounter() + 1);
+    this.StartCoroutine_Auto(this.loadAndContinue());
+  }
+
+  public virtual IEnumerator loadAndContinue()
+  {
+    PuzzleData puzzleData = (PuzzleData) this.GetComponent(typeof(PuzzleData));
+    yield return this.StartCoroutine_Auto(puzzleData.loadPuzzleDataXML());
+    Localizer localizer = (Localizer) this.GetComponent(typeof(Localizer));
+    yield return this.StartCoroutine_Auto(localizer.loadLocalisationXML());
+    Application.LoadLevel(Scenes.MAIN_MENU);
+  }
+
+  public virtual void OnApplicationQuit()
+  {
+    Configuration.timePurchase(Configuration.timePurchase() + Time.realtimeSinceStartup);
+    Dictionary<string, string> param = new Dictionary<string, string>();
+    param["View"] = Configuration.lastScene();
+    FlurryAnalytics.logEvent(FlurryEvents.EXIT_EVENT, param, false);
+  }
+
+}

@@ -1,0 +1,7 @@
+[System.Serializable]
+public class CubePrefab : UnityEngine.MonoBehaviour {
+	public UnityEngine.GameObject child;
+
+	public virtual void Main() {
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class ChooseLevelText : MonoBehaviour {
+	public TextMesh chooseLevelText;
+	public TextMesh chooseLevelShadow;
+
+	public void Start () {
+		string _difficultyString = null;
+		var difficulty = Configuration.lastPlayedDifficulty();
+		if(difficulty == 0)
+			_difficultyString = Localizer.getString("puzzleMenu_easy");
+		else if(difficulty == 1)
+			_difficultyString = Localizer.getString("puzzleMenu_medium");
+		else if(difficulty == 2)
+			_difficultyString = Localizer.getString("puzzleMenu_hard");
+		else if(difficulty == 3)
+			_difficultyString = Localizer.getString("puzzleMenu_expert");
+		
+		chooseLevelText.text = Localizer.getString("puzzleMenu_chooseLevel", new string[] { _difficultyString });
+		chooseLevelShadow.text = Localizer.getString("puzzleMenu_chooseLevel", new string[] { _difficultyString });
+	}
+
+}

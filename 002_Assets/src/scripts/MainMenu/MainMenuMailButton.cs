@@ -1,0 +1,47 @@
+[System.Serializable]
+public class MainMenuMail : UnityEngine.MonoBehaviour {
+	public virtual void Start() {
+		UnityEngine.GameObject go = this.gameObject;
+		System.Collections.Hashtable moveArgs = ((System.Collections.Hashtable)(new Boo.Lang.Hash()));
+		moveArgs.Add("y",(this.transform.position.y - 4));
+		moveArgs.Add("time",0.5f);
+		moveArgs.Add("delay",2.6f);
+		moveArgs.Add("easetype","easeOutQuad");
+		moveArgs.Add("onComplete","onInitialAnimComplete");
+		moveArgs.Add("onCompleteTarget",this.gameObject);
+		iTween.MoveFrom(go, moveArgs);
+	}
+	
+	public virtual void onInitialAnimComplete() {
+		InteractionUtils.addObject(this.gameObject, "onButtonPressed", this.gameObject, Utils.getCamera("HudCam"));
+	}
+	
+	public virtual void onButtonPressed() {
+		if (!Configuration.flurryUnique(Boo.Lang.Runtime.RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.ENTRY_EVENT))) {
+			System.Collections.Generic.Dictionary<string, string> evt = new System.Collections.Generic.Dictionary<string, string>();
+			evt["Action"] = "Share";
+			Configuration.flurryUnique(Boo.Lang.Runtime.RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.ENTRY_EVENT), true);
+			Prime31.FlurryAnalytics.logEvent(FlurryEvents.ENTRY_EVENT, evt, false);
+		}
+		UnityEngine.GameObject go = this.gameObject;
+		System.Collections.Hashtable shakeArgs = ((System.Collections.Hashtable)(new Boo.Lang.Hash()));
+		shakeArgs.Add("time",0.3f);
+		shakeArgs.Add("x",0.1f);
+		iTween.ShakePosition(go, shakeArgs);
+		this.onShakeComplete();
+		this.audio.Play();
+	}
+	
+	private void onShakeComplete() {
+		PopupManager.instance.hudCam = Utils.getCamera("HudCam");
+		PopupManager.instance.showSharePopup();
+	}
+	
+	public virtual void OnDestroy() {
+		InteractionUtils.removeObject(this.gameObject);
+	}
+
+	public virtual void Main() {
+	}
+	
+}

@@ -1,0 +1,48 @@
+[System.Serializable]
+public class PlayButtonScript : UnityEngine.MonoBehaviour {
+	
+	private bool pressed;
+	
+	public virtual void Awake() {
+		UnityEngine.GameObject go = this.gameObject;
+		System.Collections.Hashtable moveArgs = ((System.Collections.Hashtable)(new Boo.Lang.Hash()));
+		moveArgs.Add("y",-4);
+		moveArgs.Add("time",1);
+		moveArgs.Add("delay",0.8f);
+		moveArgs.Add("easetype","easeOutBounce");
+		moveArgs.Add("onComplete","onInitialAnimComplete");
+		moveArgs.Add("onCompleteTarget",this.gameObject);
+		iTween.MoveFrom(go, moveArgs);
+	}
+	
+	public virtual void onInitialAnimComplete() {
+		InteractionUtils.addObject(this.gameObject, "onButtonPressed", this.gameObject);
+	}
+	
+	public virtual System.Collections.IEnumerator onButtonPressed() {
+		if (!Configuration.flurryUnique(Boo.Lang.Runtime.RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.ENTRY_EVENT))) {
+			System.Collections.Generic.Dictionary<string, string> dict = new System.Collections.Generic.Dictionary<string, string>();
+			dict["Action"] = "Play";
+			Configuration.flurryUnique(Boo.Lang.Runtime.RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.ENTRY_EVENT), true);
+			Prime31.FlurryAnalytics.logEvent(FlurryEvents.ENTRY_EVENT, dict, false);
+		}
+		if (!this.pressed) {
+			this.pressed = true;
+			UnityEngine.GameObject go = this.gameObject;
+			System.Collections.Hashtable shakeArgs = ((System.Collections.Hashtable)(new Boo.Lang.Hash()));
+			shakeArgs.Add("time",0.3f);
+			shakeArgs.Add("x",0.1f);
+			iTween.ShakePosition(go, shakeArgs);
+			this.audio.Play();
+			yield return StartCoroutine(BlackFader.instance.fadeIn());
+			UnityEngine.Application.LoadLevel(Scenes.DIFFICULTY_MENU);
+		}
+	}
+	
+	public virtual void OnDestroy() {
+		InteractionUtils.removeObject(this.gameObject);
+	}
+	
+	public virtual void Main() {
+	}
+}
