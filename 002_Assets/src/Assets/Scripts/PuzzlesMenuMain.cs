@@ -18,6 +18,7 @@ public class PuzzlesMenuMain : MonoBehaviour
 
   public virtual void Start()
   {
+    BackgroundSound.instance.startMusic();
     float xOffset = -(Configuration.lastPlayedPuzzleIndex(Configuration.lastPlayedDifficulty()) / 2 + 1) * (GameIconsController.ICON_WIDTH + GameIconsController.H_SPACING);
     Vector3 tempPos = this.scrollable.transform.position;
     tempPos.x = xOffset;

@@ -18,6 +18,7 @@ public class MainMenuScript : UnityEngine.MonoBehaviour {
 	public UnityEngine.TextMesh leaderboardButtonLabelShadow;
 	
 	public virtual void Awake() {
+		BackgroundSound.instance.startMusic();
 		StartCoroutine(BlackFader.instance.fadeOut());
 		if (!Configuration.adsRemoved() && (Configuration.appLaunchCounter() > 1)) {
 			

@@ -243,7 +243,7 @@ public class StoreKitOperations : MonoBehaviour
 		    !Configuration.flurryUnique(FlurryEvents.UNIQUE+FlurryEvents.SECOND_PURCHASE))){ //check if milestone
 			Dictionary<string, string> flurryEvent = new Dictionary<string,string>();
 			
-			int secondsFromFirstPlay = int.Parse(Configuration.timePurchase());
+			int secondsFromFirstPlay = (int)Configuration.timePurchase();
 			string timeRange = null;
 			if(secondsFromFirstPlay < 3600)
 				timeRange = "< 1h";

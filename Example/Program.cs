@@ -1,0 +1,76 @@
+// Plays Slide Me Out as the Android device: typed commands stand for the touch screen and the back key;
+// after each, the loaded scene and what is on the screen are printed.
+using System;
+using System.Linq;
+using UnityEngine;
+
+public static class Program
+{
+	public static void Main(string[] args)
+	{
+		Host.isEditor = false;
+		Host.prefsFile = args.Length > 0 ? args[0] : "slidemeout.prefs";
+		Game.start();
+		run(3);
+		print();
+		Console.WriteLine("commands: tap X Y | drag X1 Y1 X2 Y2 | back | wait SECONDS | quit");
+		string line;
+		while (!Host.quit && (line = Console.ReadLine()) != null)
+		{
+			string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			float[] n = w.Skip(1).Select(s => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+			if (w.Length == 0) continue;
+			else if (w[0] == "tap") tap(new Vector2(n[0], n[1]));
+			else if (w[0] == "drag") drag(new Vector2(n[0], n[1]), new Vector2(n[2], n[3]));
+			else if (w[0] == "back") { Host.Key(KeyCode.Escape); Host.Frame(); }
+			else if (w[0] == "wait") run(n[0]);
+			else if (w[0] == "quit") Application.Quit();
+			else { Console.WriteLine("unknown command: " + line); continue; }
+			run(2);
+			print();
+		}
+		if (!Host.quit) Application.Quit();
+	}
+
+	public static void run(float seconds)
+	{
+		for (float t = 0; t < seconds && !Host.quit; t += Host.step) Host.Frame();
+	}
+
+	public static void tap(Vector2 p)
+	{
+		Host.Touch(TouchPhase.Began, p);
+		Host.Frame();
+		Host.Touch(TouchPhase.Ended, p);
+		Host.Frame();
+	}
+
+	public static void drag(Vector2 from, Vector2 to)
+	{
+		Host.Touch(TouchPhase.Began, from);
+		Host.Frame();
+		for (int i = 1; i <= 10; i++)
+		{
+			Host.Touch(TouchPhase.Moved, from + (to - from) * (i / 10f));
+			Host.Frame();
+		}
+		Host.Touch(TouchPhase.Ended, to);
+		Host.Frame();
+	}
+
+	// each visible text, and each tappable object (an active collider with a visible renderer) at its screen position
+	static void print()
+	{
+		Camera cam = Camera.main;
+		Console.WriteLine("== " + Application.loadedLevelName);
+		foreach (GameObject go in Host.Objects().Where(o => o.active && o.renderer && o.renderer.enabled))
+		{
+			Vector3 s = cam.WorldToScreenPoint(go.transform.position);
+			if (s.x < 0 || s.x > Screen.width || s.y < 0 || s.y > Screen.height) continue;
+			TextMesh t = go.GetComponent<TextMesh>();
+			if (t != null && !string.IsNullOrEmpty(t.text) && !go.name.EndsWith("Shadow")) Console.WriteLine("  \"" + t.text.Replace(Environment.NewLine, " ") + "\"");
+			if (go.collider && go.collider.enabled && !go.collider.isTrigger) Console.WriteLine("  [" + go.name + "] at " + (int)s.x + " " + (int)s.y);
+		}
+		foreach (GUIText g in Host.Objects().Select(o => o.guiText).Where(g => g)) Console.WriteLine("  \"" + g.text + "\"");
+	}
+}

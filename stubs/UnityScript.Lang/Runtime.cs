@@ -1,0 +1,22 @@
+// Stand-in for UnityScript.Lang.Extensions and UnityScript.Lang.UnityRuntimeServices, and UnityEngine's UnityBuiltins (Unity's script runtime).
+using System.Collections;
+using System.Globalization;
+
+namespace UnityScript.Lang
+{
+	public static class Extensions
+	{
+		public static int get_length(System.Array a) => a.Length;
+	}
+
+	public static class UnityRuntimeServices
+	{
+		public static IEnumerator EmptyEnumerator => System.Array.Empty<object>().GetEnumerator();
+	}
+}
+
+public static class UnityBuiltins
+{
+	public static int parseInt(string value) => int.Parse(value, CultureInfo.InvariantCulture);
+	public static float parseFloat(string value) => float.Parse(value, CultureInfo.InvariantCulture);
+}
