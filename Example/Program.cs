@@ -26,6 +26,7 @@ public static class Program
 			else if (w[0] == "wait") run(n[0]);
 			else if (w[0] == "quit") Application.Quit();
 			else { Console.WriteLine("unknown command: " + line); continue; }
+			if (Host.quit) break;
 			run(2);
 			print();
 		}
