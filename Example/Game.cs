@@ -95,9 +95,17 @@ public static class Game
 		music.AddComponent<BackgroundSound>();
 	}
 
+	// a popup prefab over a screen-covering collider, so that taps do not reach what is behind it
+	static GameObject popup(string name)
+	{
+		GameObject p = Host.Prefab(name);
+		make("Background", 0, 0, 1, p.transform, 20, 12).AddComponent<BoxCollider>().size = new Vector3(1, 1, 0.2f);
+		return p;
+	}
+
 	static GameObject messagePopup()
 	{
-		GameObject p = Host.Prefab("MessagePopup");
+		GameObject p = popup("MessagePopup");
 		MessagePopup s = p.AddComponent<MessagePopup>();
 		s.textField = text("Message", 0, 1, p.transform);
 		s.okButton = button("OkButton", 0, -1.5f, p.transform);
@@ -106,7 +114,7 @@ public static class Game
 
 	static GameObject yesNoPopup()
 	{
-		GameObject p = Host.Prefab("YesNoPopup");
+		GameObject p = popup("YesNoPopup");
 		YesNoPopup s = p.AddComponent<YesNoPopup>();
 		s.textField = text("Message", 0, 1, p.transform);
 		s.yesButton = button("YesButton", -2, -1.5f, p.transform);
@@ -116,7 +124,7 @@ public static class Game
 
 	static GameObject pausePopup()
 	{
-		GameObject p = Host.Prefab("PausePopup");
+		GameObject p = popup("PausePopup");
 		PausePopupScript s = p.AddComponent<PausePopupScript>();
 		s.resumeBtn = button("ResumeButton", 0, 1.5f, p.transform, 4);
 		s.replayBtn = button("ReplayButton", 0, 0, p.transform, 4);
@@ -126,7 +134,7 @@ public static class Game
 
 	static GameObject sharePopup()
 	{
-		GameObject p = Host.Prefab("SharePopup");
+		GameObject p = popup("SharePopup");
 		SharePopupScript s = p.AddComponent<SharePopupScript>();
 		s.titleText = text("Title", 0, 2, p.transform);
 		s.mailButton = button("MailButton", -2, 0, p.transform);
@@ -137,7 +145,7 @@ public static class Game
 
 	static GameObject endGamePopup()
 	{
-		GameObject p = Host.Prefab("EndGamePopup");
+		GameObject p = popup("EndGamePopup");
 		p.AddComponent<AudioSource>();
 		EndGamePopup s = p.AddComponent<EndGamePopup>();
 		s.winSound = new AudioClip { name = "win" };
@@ -168,7 +176,7 @@ public static class Game
 
 	static GameObject helpPopup()
 	{
-		GameObject p = Host.Prefab("HelpPopup");
+		GameObject p = popup("HelpPopup");
 		HelpPopupScript s = p.AddComponent<HelpPopupScript>();
 		s.helpTitleText = text("Title", 0, 4, p.transform);
 		s.contentText = text("Content", 0, 1, p.transform);

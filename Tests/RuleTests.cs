@@ -196,7 +196,7 @@ public class InputRules : Rules
 	}
 
 	[Fact]
-	public void WhileAPopupIsOpenTheListDoesNotScroll()
+	public void WhileAPopupIsOpenTheListDoesNotScrollNorOpenALevel()
 	{
 		toPuzzlesMenu();
 		Transform list = find("Scrollable").transform;
@@ -205,6 +205,9 @@ public class InputRules : Rules
 		Program.drag(new Vector2(400, 100), new Vector2(700, 100));
 		run(3);
 		Assert.Equal(x, list.position.x);
+		Program.tap(screen(Host.Objects().First(o => o.name == "GameIcon(Clone)" && o.GetComponent<GameIcon>().level == 0)));
+		run(2);
+		Assert.Equal(Scenes.PUZZLES_MENU, scene);
 
 		PopupManager.instance.clearMessages();
 		frame();
