@@ -453,7 +453,7 @@ public class JobTests : Play
 		UnityScript.Lang.Array list = numbers;
 		Assert.Equal(numbers, Utils.randomizeArray(list).Cast<object>().OrderBy(n => (int)n));
 		Assert.NotEqual(numbers, list.Cast<object>());
-		Assert.Same(find("HudCam").camera, Utils.getCamera("HudCam"));
+		Assert.Same(find("HudCam").GetComponent<Camera>(), Utils.getCamera("HudCam"));
 		Assert.Null(Utils.getCamera("NoSuchCamera"));
 		Assert.Equal("smoa_removeads", ProductsIDs.getStoreId("removeAds", ProductsIDs.GOOGLE_IDS));
 		Assert.Null(ProductsIDs.getStoreId("removeAds", ProductsIDs.AMAZON_IDS));

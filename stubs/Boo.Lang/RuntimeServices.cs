@@ -6,12 +6,12 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static object Coerce(object value, Type toType) => value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType, CultureInfo.InvariantCulture);
-		public static float UnboxSingle(object value) => Convert.ToSingle(value);
-		public static int UnboxInt32(object value) => Convert.ToInt32(value);
-		public static bool UnboxBoolean(object value) => Convert.ToBoolean(value);
-		public static bool EqualityOperator(object lhs, object rhs) => IsNumber(lhs) && IsNumber(rhs) ? Convert.ToDouble(lhs) == Convert.ToDouble(rhs) : Equals(lhs, rhs);
-		public static string op_Addition(string lhs, string rhs) => lhs + rhs;
-		static bool IsNumber(object o) => o is int or long or float or double;
+		public static object Coerce(object value, Type toType) { return value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType, CultureInfo.InvariantCulture); }
+		public static float UnboxSingle(object value) { return Convert.ToSingle(value); }
+		public static int UnboxInt32(object value) { return Convert.ToInt32(value); }
+		public static bool UnboxBoolean(object value) { return Convert.ToBoolean(value); }
+		public static bool EqualityOperator(object lhs, object rhs) { return IsNumber(lhs) && IsNumber(rhs) ? Convert.ToDouble(lhs) == Convert.ToDouble(rhs) : Equals(lhs, rhs); }
+		public static string op_Addition(string lhs, string rhs) { return lhs + rhs; }
+		static bool IsNumber(object o) { return o is int or long or float or double; }
 	}
 }

@@ -16,7 +16,7 @@ public static class LeaderboardService
 		Console.WriteLine($"Leaderboard {leaderboardId}: score {score} submitted, best {bestScore(leaderboardId)}");
 	}
 
-	static public long bestScore(string leaderboardId) => best.TryGetValue(leaderboardId, out long s) ? s : 0;
+	static public long bestScore(string leaderboardId) { return best.TryGetValue(leaderboardId, out long s) ? s : 0; }
 
 	static public void showLeaderboards() { timesShown++; Console.WriteLine("Leaderboards shown"); }
 }

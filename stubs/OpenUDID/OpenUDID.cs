@@ -9,12 +9,12 @@ public static class OpenUDID
 
 	static OpenUDID() { Host.OnReset += () => optedOut = false; }
 
-	public static string value() => optedOut ? new string('0', id.Length) : id;
-	public static string GetUDID() => value();
-	public static void setOptOut(bool optOutValue) => optedOut = optOutValue;
+	public static string value() { return optedOut ? new string('0', id.Length) : id; }
+	public static string GetUDID() { return value(); }
+	public static void setOptOut(bool optOutValue) { optedOut = optOutValue; }
 }
 
 public static class OpenUdidAndroid
 {
-	public static string getOpenUDID() => OpenUDID.value();
+	public static string getOpenUDID() { return OpenUDID.value(); }
 }

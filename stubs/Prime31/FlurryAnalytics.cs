@@ -31,6 +31,6 @@ namespace Prime31
 
 	public static class Json
 	{
-		static public string jsonEncode(object obj) => System.Text.Json.JsonSerializer.Serialize(obj);
+		static public string jsonEncode(object obj) { return System.Text.Json.JsonSerializer.Serialize(obj); }
 	}
 }

@@ -9,13 +9,13 @@ namespace Prime31
 	{
 		public string orderId, packageName, productId, purchaseToken, signature;
 		public long purchaseTime;
-		public override string ToString() => $"<GooglePurchase> {productId} order {orderId} at {purchaseTime}";
+		public override string ToString() { return $"<GooglePurchase> {productId} order {orderId} at {purchaseTime}"; }
 	}
 
 	public class GoogleSkuInfo
 	{
 		public string productId, title, price;
-		public override string ToString() => $"<GoogleSkuInfo> {productId} {title} {price}";
+		public override string ToString() { return $"<GoogleSkuInfo> {productId} {title} {price}"; }
 	}
 
 	public static class GoogleIAB
@@ -25,8 +25,8 @@ namespace Prime31
 		static readonly HashSet<string> paid = new HashSet<string>(), owned = new HashSet<string>();
 		static public readonly List<string> purchaseRequests = new List<string>();
 		static public bool bound;
-		static public void markPaid(string sku) => paid.Add(sku);
-		static public void markOwned(string sku) => owned.Add(sku);
+		static public void markPaid(string sku) { paid.Add(sku); }
+		static public void markOwned(string sku) { owned.Add(sku); }
 
 		static GoogleIAB() { Host.OnReset += () => { billingSupported = true; bound = false; paid.Clear(); owned.Clear(); purchaseRequests.Clear(); }; }
 
@@ -57,9 +57,9 @@ namespace Prime31
 			Host.Later(() => GoogleIABManager.purchased(sku, p));
 		}
 
-		static public void unbindService() => bound = false;
+		static public void unbindService() { bound = false; }
 
-		static GooglePurchase purchase(string sku) => new GooglePurchase { orderId = Guid.NewGuid().ToString("N"), packageName = "", productId = sku, purchaseTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), purchaseToken = Guid.NewGuid().ToString("N"), signature = "" };
+		static GooglePurchase purchase(string sku) { return new GooglePurchase { orderId = Guid.NewGuid().ToString("N"), packageName = "", productId = sku, purchaseTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), purchaseToken = Guid.NewGuid().ToString("N"), signature = "" }; }
 	}
 
 #pragma warning disable 67
@@ -80,7 +80,7 @@ namespace Prime31
 			else billingNotSupportedEvent?.Invoke("Billing service unavailable on device. (response: 3:Billing Unavailable)");
 		}
 
-		internal static void inventory(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus) => queryInventorySucceededEvent?.Invoke(purchases, skus);
+		internal static void inventory(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus) { queryInventorySucceededEvent?.Invoke(purchases, skus); }
 
 		internal static void purchased(string sku, GooglePurchase p)
 		{

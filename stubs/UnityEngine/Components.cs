@@ -61,8 +61,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Collider collider { get; private set; }
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Rigidbody rigidbody { get { return collider.rigidbody; } }
 		internal Collision(Collider other) { collider = other; }
 	}
 

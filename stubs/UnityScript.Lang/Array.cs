@@ -8,8 +8,8 @@ namespace UnityScript.Lang
 	public class Array : IEnumerable
 	{
 		readonly List<object> items = new List<object>();
-		public int length => items.Count;
-		public object this[int index] { get => items[index]; set => items[index] = value; }
+		public int length { get { return items.Count; } }
+		public object this[int index] { get { return items[index]; } set { items[index] = value; } }
 		public int Push(object value) { items.Add(value); return items.Count; }
 		public System.Array ToBuiltin(Type elementType)
 		{
@@ -17,7 +17,7 @@ namespace UnityScript.Lang
 			for (int i = 0; i < items.Count; i++) a.SetValue(items[i], i);
 			return a;
 		}
-		public IEnumerator GetEnumerator() => items.GetEnumerator();
+		public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
 		public static implicit operator Array(System.Array a)
 		{
 			if (a == null) return null;

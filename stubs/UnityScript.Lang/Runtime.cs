@@ -6,17 +6,17 @@ namespace UnityScript.Lang
 {
 	public static class Extensions
 	{
-		public static int get_length(System.Array a) => a.Length;
+		public static int get_length(System.Array a) { return a.Length; }
 	}
 
 	public static class UnityRuntimeServices
 	{
-		public static IEnumerator EmptyEnumerator => System.Array.Empty<object>().GetEnumerator();
+		public static IEnumerator EmptyEnumerator { get { return System.Array.Empty<object>().GetEnumerator(); } }
 	}
 }
 
 public static class UnityBuiltins
 {
-	public static int parseInt(string value) => int.Parse(value, CultureInfo.InvariantCulture);
-	public static float parseFloat(string value) => float.Parse(value, CultureInfo.InvariantCulture);
+	public static int parseInt(string value) { return int.Parse(value, CultureInfo.InvariantCulture); }
+	public static float parseFloat(string value) { return float.Parse(value, CultureInfo.InvariantCulture); }
 }
