@@ -15,13 +15,15 @@ public class JobTests : Play
 	static void until(Func<bool> done) { for (int i = 0; i < 300 && !done(); i++) frame(); }
 
 	[Fact]
-	public void Job02_MainMenuShowsLocalisedLabelsAnimatesInAndTheBackKeyQuits()
+	public void Job02_MainMenuShowsLocalisedLabelsAnimatesInButtonsOnlyAfterwardsAndTheBackKeyQuits()
 	{
 		Game.start();
 		until(() => scene == Scenes.MAIN_MENU);
 		run(0.3f);
 		Assert.True(find("Title").transform.position.y > 4.5f && find("PlayButton").transform.position.y < -3);
+		tap("PlayButton");
 		run(3);
+		Assert.Equal(Scenes.MAIN_MENU, scene);
 		Assert.Equal(new Vector3(0, 4, 0), find("Title").transform.position);
 		Assert.Equal(0.5f, find("PlayButton").transform.position.y, 3);
 		Assert.Equal(new[] { "Get more", "News", "Play", "Remove ads" }, texts().Distinct().OrderBy(t => t));
