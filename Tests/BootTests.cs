@@ -6,7 +6,7 @@ using Xunit;
 public class BootTests : Play
 {
 	[Fact]
-	public void BootLoadsDataCountsTheLaunchAndOpensTheMainMenu()
+	public void Job01_BootLoadsDataCountsTheLaunchAndOpensTheMainMenu()
 	{
 		boot();
 		Assert.Equal(Scenes.MAIN_MENU, scene);
