@@ -23,6 +23,13 @@ public static class Game
 		Host.Load(FIRST_SCENE);
 	}
 
+	// the OpenUDID plug-in's demo, a scene of its own
+	public static void udidDemo()
+	{
+		Host.AddScene("OpenUDIDDemo", () => make("Main Camera", 0, 0, -10).AddComponent<Camera>().gameObject.AddComponent<Cshp_Demo_OpenUDID>());
+		Host.Load("OpenUDIDDemo");
+	}
+
 	public static GameObject make(string name, float x, float y, float z = 0, Transform parent = null, float w = 1, float h = 1)
 	{
 		var go = new GameObject(name);

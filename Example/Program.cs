@@ -9,11 +9,14 @@ public static class Program
 	public static void Main(string[] args)
 	{
 		Host.isEditor = false;
-		Host.prefsFile = args.Length > 0 ? args[0] : "slidemeout.prefs";
-		Game.start();
+		string[] files = args.Where(a => !a.StartsWith("--")).ToArray();
+		Host.prefsFile = files.Length > 0 ? files[0] : "slidemeout.prefs";
+		Configuration.AMAZON_BUILD = args.Contains("--amazon");
+		if (args.Contains("--udid-demo")) Game.udidDemo();
+		else Game.start();
 		run(3);
 		print();
-		Console.WriteLine("commands: tap X Y | drag X1 Y1 X2 Y2 | back | wait SECONDS | quit");
+		Console.WriteLine("commands: tap X Y | drag X1 Y1 X2 Y2 | tilt X Y | back | wait SECONDS | quit");
 		string line;
 		while (!Host.quit && (line = Console.ReadLine()) != null)
 		{
@@ -22,6 +25,7 @@ public static class Program
 			if (w.Length == 0) continue;
 			else if (w[0] == "tap") tap(new Vector2(n[0], n[1]));
 			else if (w[0] == "drag") drag(new Vector2(n[0], n[1]), new Vector2(n[2], n[3]));
+			else if (w[0] == "tilt") Host.Acceleration(new Vector3(n[0], n[1], 0));
 			else if (w[0] == "back") { Host.Key(KeyCode.Escape); Host.Frame(); }
 			else if (w[0] == "wait") run(n[0]);
 			else if (w[0] == "quit") Application.Quit();
@@ -59,7 +63,8 @@ public static class Program
 		Host.Frame();
 	}
 
-	// each visible text, and each tappable object (an active collider with a visible renderer) at its screen position
+	// each visible text, each tappable object (an active collider with a visible renderer) at its screen position,
+	// and each other visible sprite with its texture
 	static void print()
 	{
 		Camera cam = Camera.main;
@@ -70,7 +75,9 @@ public static class Program
 			if (s.x < 0 || s.x > Screen.width || s.y < 0 || s.y > Screen.height) continue;
 			TextMesh t = go.GetComponent<TextMesh>();
 			if (t != null && !string.IsNullOrEmpty(t.text) && !go.name.EndsWith("Shadow")) Console.WriteLine("  \"" + t.text.Replace(Environment.NewLine, " ") + "\"");
-			if (go.collider && go.collider.enabled && !go.collider.isTrigger) Console.WriteLine("  [" + go.name + "] at " + (int)s.x + " " + (int)s.y);
+			bool tappable = go.collider && go.collider.enabled && !go.collider.isTrigger;
+			if (tappable) Console.WriteLine("  [" + go.name + "] at " + (int)s.x + " " + (int)s.y);
+			else if (t == null) Console.WriteLine("  (" + go.name + (go.renderer.material.mainTexture ? ": " + go.renderer.material.mainTexture.name : "") + ")");
 		}
 		foreach (GUIText g in Host.Objects().Select(o => o.guiText).Where(g => g)) Console.WriteLine("  \"" + g.text + "\"");
 	}
