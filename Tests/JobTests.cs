@@ -407,12 +407,10 @@ public class JobTests : Play
 	[Fact]
 	public void Job22_TheOpenUdidDemoShowsTheIdAndOptsOutAndIn()
 	{
-		boot();
-		GameObject demo = new GameObject("UDID");
-		demo.AddComponent<Cshp_Demo_OpenUDID>();
+		Game.udidDemo();
 		frame();
 		string id = OpenUDID.value();
-		GUIText text = demo.guiText;
+		GUIText text = find<Cshp_Demo_OpenUDID>().guiText;
 		Assert.Equal("My iOS Device's Open UDID:   " + id, text.text);
 		Program.tap(new Vector2(100, 480 - 45));
 		Assert.NotEqual(id, OpenUDID.value());
