@@ -9,8 +9,7 @@ public static class Program
 	public static void Main(string[] args)
 	{
 		Host.isEditor = false;
-		string[] files = args.Where(a => !a.StartsWith("--")).ToArray();
-		Host.prefsFile = files.Length > 0 ? files[0] : "slidemeout.prefs";
+		Host.prefsFile = args.FirstOrDefault(a => !a.StartsWith("--")) ?? "slidemeout.prefs";
 		Configuration.AMAZON_BUILD = args.Contains("--amazon");
 		if (args.Contains("--udid-demo")) Game.udidDemo();
 		else Game.start();
