@@ -13,7 +13,7 @@ public class ScrollingScript : MonoBehaviour
 	
 	private bool moved = false;						//to know if the list was moved or not
 	private int scrollVelocity = 0;					//measure of velocity on which the list will slide
- 	private int timeTouchPhaseEnded = 0;			//time when drag has ended. used for slidy behaviour
+ 	private float timeTouchPhaseEnded = 0;			//time when drag has ended. used for slidy behaviour
  	
 	private Bounds bounds;        					//bounds of the gameObject scrolling list
  
@@ -49,7 +49,7 @@ public class ScrollingScript : MonoBehaviour
 			else
 				this.scrollVelocity = 0;		
  
-			timeTouchPhaseEnded = (int)Time.time; 					//set the time on which drag ended
+			timeTouchPhaseEnded = Time.time; 					//set the time on which drag ended
 			
 		}
 		

@@ -34,12 +34,13 @@ public class TiltUtils : MonoBehaviour {
 			dir.y = Input.GetAxis("Vertical");
 		}
 #else	
+		Vector3 lowPass = LowPassFilterAccelerometer();
 		if(camLook == CameraLook.XZ){
-			dir.x = -LowPassFilterAccelerometer().y;
-			dir.z = LowPassFilterAccelerometer().x;
+			dir.x = -lowPass.y;
+			dir.z = lowPass.x;
 		}else if(camLook == CameraLook.XY){
-			dir.x = -LowPassFilterAccelerometer().y;
-			dir.y = LowPassFilterAccelerometer().x;
+			dir.x = -lowPass.y;
+			dir.y = lowPass.x;
 		}
 	#endif
 	}

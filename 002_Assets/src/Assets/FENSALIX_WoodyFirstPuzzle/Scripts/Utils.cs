@@ -11,7 +11,7 @@ public class Utils : MonoBehaviour {
 	
 	static public UnityScript.Lang.Array randomizeArray(UnityScript.Lang.Array arr){
 		for (var i = arr.length-1; i > 0; i--) {
-			var r = UnityEngine.Random.Range(0, i);
+			var r = UnityEngine.Random.Range(0, i + 1);
 			var tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;
@@ -22,7 +22,7 @@ public class Utils : MonoBehaviour {
 	static public System.Object[] randomizeBuiltinArray(System.Object[] arr, int seed){
 		UnityEngine.Random.seed = seed;
 		for (var i = arr.Length-1; i > 0; i--) {
-			var r = UnityEngine.Random.Range(0, i);
+			var r = UnityEngine.Random.Range(0, i + 1);
 			var tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;

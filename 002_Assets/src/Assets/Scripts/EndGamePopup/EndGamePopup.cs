@@ -420,6 +420,8 @@ public class EndGamePopup : MonoBehaviour
 	
 	private IEnumerator onReplayPressed()
 	{
+		if (this.pressed) yield break;
+		this.pressed = true;
 		replayBtn.GetComponent<AudioSource>().Play();
 		yield return StartCoroutine_Auto(BlackFader.instance.fadeIn());
 		PopupManager.instance.clearMessages();
