@@ -191,7 +191,7 @@ public static class Game
 		s.nextButton = button("NextButton", 5, 1, p.transform, 1.5f);
 		s.closeButton = button("CloseButton", 6, 4, p.transform, 1);
 		s.feedBackButton = button("FeedbackButton", -3, -3, p.transform, 3);
-		s.feedbackBtnLabel = text("FeedbackLabel", 0, 0, s.feedBackButton.transform);
+		s.feedbackBtnLabel = text("FeedbackLabel", -3, -3, s.feedBackButton.transform);
 		s.subscribeButton = button("SubscribeButton", 3, -3, p.transform, 3);
 		s.restoreButton = button("RestoreButton", 0, -4.5f, p.transform, 3);
 		s.restoreBtnLabel = text("RestoreLabel", 0, -4.5f, s.restoreButton.transform);

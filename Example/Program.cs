@@ -20,13 +20,14 @@ public static class Program
 		while (!Host.quit && (line = Console.ReadLine()) != null)
 		{
 			string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			float[] n = w.Skip(1).Select(s => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+			float[] n = w.Skip(1).Select(s => float.TryParse(s, System.Globalization.CultureInfo.InvariantCulture, out float f) ? f : float.NaN).ToArray();
+			Func<int, bool> has = k => n.Length >= k && !n.Any(float.IsNaN);
 			if (w.Length == 0) continue;
-			else if (w[0] == "tap") tap(new Vector2(n[0], n[1]));
-			else if (w[0] == "drag") drag(new Vector2(n[0], n[1]), new Vector2(n[2], n[3]));
-			else if (w[0] == "tilt") Host.Acceleration(new Vector3(n[0], n[1], 0));
+			else if (w[0] == "tap" && has(2)) tap(new Vector2(n[0], n[1]));
+			else if (w[0] == "drag" && has(4)) drag(new Vector2(n[0], n[1]), new Vector2(n[2], n[3]));
+			else if (w[0] == "tilt" && has(2)) Host.Acceleration(new Vector3(n[0], n[1], 0));
 			else if (w[0] == "back") { Host.Key(KeyCode.Escape); Host.Frame(); }
-			else if (w[0] == "wait") run(n[0]);
+			else if (w[0] == "wait" && has(1)) run(n[0]);
 			else if (w[0] == "quit") Application.Quit();
 			else { Console.WriteLine("unknown command: " + line); continue; }
 			if (Host.quit) break;
@@ -78,6 +79,6 @@ public static class Program
 			if (tappable) Console.WriteLine("  [" + go.name + "] at " + (int)s.x + " " + (int)s.y);
 			else if (t == null) Console.WriteLine("  (" + go.name + (go.renderer.material.mainTexture ? ": " + go.renderer.material.mainTexture.name : "") + ")");
 		}
-		foreach (GUIText g in Host.Objects().Select(o => o.guiText).Where(g => g)) Console.WriteLine("  \"" + g.text + "\"");
+		foreach (GUIText g in Host.Objects().Where(o => o.active).Select(o => o.guiText).Where(g => g && g.enabled)) Console.WriteLine("  \"" + g.text + "\"");
 	}
 }

@@ -286,6 +286,7 @@ public class JobTests : Play
 		Assert.False(part(popup, "NextButton").renderer.enabled);
 		tapIn(popup, "PrevButton");
 		Assert.StartsWith("Slide the blocks", content.text);
+		Assert.Equal(screen(part(popup, "FeedbackButton")), screen(find("FeedbackLabel")));
 		tapIn(popup, "FeedbackButton");
 		EtceteraAndroid.Email mail = EtceteraAndroid.emails.Single();
 		Assert.Equal("support@studio.example", mail.to);
