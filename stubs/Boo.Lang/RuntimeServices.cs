@@ -1,4 +1,4 @@
-// Stand-in for Boo.Lang.Runtime.RuntimeServices (Unity's script runtime): the coercions, unboxing and operators that compiled UnityScript calls.
+// Stand-in for Boo.Lang.Runtime.RuntimeServices (Unity's script runtime): the coercions, unboxing and equality that compiled UnityScript calls.
 using System;
 using System.Globalization;
 
@@ -11,7 +11,6 @@ namespace Boo.Lang.Runtime
 		public static int UnboxInt32(object value) { return Convert.ToInt32(value); }
 		public static bool UnboxBoolean(object value) { return Convert.ToBoolean(value); }
 		public static bool EqualityOperator(object lhs, object rhs) { return IsNumber(lhs) && IsNumber(rhs) ? Convert.ToDouble(lhs) == Convert.ToDouble(rhs) : Equals(lhs, rhs); }
-		public static string op_Addition(string lhs, string rhs) { return lhs + rhs; }
 		static bool IsNumber(object o) { return o is int or long or float or double; }
 	}
 }

@@ -1,14 +1,9 @@
-// Stand-in for UnityScript.Lang.Extensions and UnityScript.Lang.UnityRuntimeServices, and UnityEngine's UnityBuiltins (Unity's script runtime).
+// Stand-in for UnityScript.Lang.UnityRuntimeServices, and UnityEngine's UnityBuiltins (Unity's script runtime).
 using System.Collections;
 using System.Globalization;
 
 namespace UnityScript.Lang
 {
-	public static class Extensions
-	{
-		public static int get_length(System.Array a) { return a.Length; }
-	}
-
 	public static class UnityRuntimeServices
 	{
 		public static IEnumerator EmptyEnumerator { get { return System.Array.Empty<object>().GetEnumerator(); } }

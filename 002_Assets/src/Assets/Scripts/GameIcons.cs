@@ -4,7 +4,6 @@ using UnityEngine;
 using Boo.Lang;
 using Boo.Lang.Runtime;
 using UnityScript.Lang;
-using System.Collections;
 
 [Serializable]
 public class GameIcons : MonoBehaviour

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using Boo.Lang.Runtime;
-using System.Collections;
 
 [Serializable]
 public class GameIconsController : MonoBehaviour

@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using Prime31;
-using System.Collections;
 
 [Serializable]
 public class PuzzlesMenuMain : MonoBehaviour
@@ -25,10 +23,10 @@ public class PuzzlesMenuMain : MonoBehaviour
     this.scrollable.transform.position = tempPos;
     this.StartCoroutine_Auto(BlackFader.instance.fadeOut());
     Dictionary<string, string> param = new Dictionary<string, string>();
-    if (!Configuration.flurryUnique(RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.SOUND_ENABLED)))
+    if (!Configuration.flurryUnique(FlurryEvents.UNIQUE + FlurryEvents.SOUND_ENABLED))
     {
       param[FlurryEvents.BY_UNIQUE] = !Configuration.soundIsOn() ? FlurryEvents.NO : FlurryEvents.YES;
-      Configuration.flurryUnique(RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.SOUND_ENABLED), true);
+      Configuration.flurryUnique(FlurryEvents.UNIQUE + FlurryEvents.SOUND_ENABLED, true);
     }
     else
     {

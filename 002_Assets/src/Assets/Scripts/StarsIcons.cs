@@ -3,7 +3,6 @@ using System.Collections;
 using UnityEngine;
 using Boo.Lang.Runtime;
 using UnityScript.Lang;
-using System.Collections;
 
 [Serializable]
 public class StarsIcons : MonoBehaviour

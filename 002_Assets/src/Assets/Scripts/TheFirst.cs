@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
-using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using Prime31;
 
 [Serializable]
@@ -35,10 +33,10 @@ public class TheFirst : MonoBehaviour
       ConnectionType = FlurryEvents.INTERNET_NO;
     }
     Dictionary<string, string> param = new Dictionary<string, string>();
-    if (!Configuration.flurryUnique(RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.INTERNET_CONNECTIVITY)))
+    if (!Configuration.flurryUnique(FlurryEvents.UNIQUE + FlurryEvents.INTERNET_CONNECTIVITY))
     {
       param[FlurryEvents.BY_UNIQUE] = before;
-      Configuration.flurryUnique(RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.INTERNET_CONNECTIVITY), true);
+      Configuration.flurryUnique(FlurryEvents.UNIQUE + FlurryEvents.INTERNET_CONNECTIVITY, true);
     }
     else
     {

@@ -6,7 +6,7 @@ public class HelpPopupShow : UnityEngine.MonoBehaviour {
 
 	public virtual void Awake() {
 		UnityEngine.GameObject go = this.gameObject;
-		System.Collections.Hashtable moveArgs = ((System.Collections.Hashtable)(new Boo.Lang.Hash()));
+		System.Collections.Hashtable moveArgs = new Boo.Lang.Hash();
 		moveArgs.Add("x",7);
 		moveArgs.Add("time",1);
 		moveArgs.Add("easetype","easeOutQuad");
@@ -20,14 +20,14 @@ public class HelpPopupShow : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void showPopup() {
-		if (!Configuration.flurryUnique(Boo.Lang.Runtime.RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.ENTRY_EVENT))) {
+		if (!Configuration.flurryUnique(FlurryEvents.UNIQUE + FlurryEvents.ENTRY_EVENT)) {
 			System.Collections.Generic.Dictionary<string, string> evt = new System.Collections.Generic.Dictionary<string, string>();
 			evt["Action"] = "Help";
-			Configuration.flurryUnique(Boo.Lang.Runtime.RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.ENTRY_EVENT), true);
+			Configuration.flurryUnique(FlurryEvents.UNIQUE + FlurryEvents.ENTRY_EVENT, true);
 			Prime31.FlurryAnalytics.logEvent(FlurryEvents.ENTRY_EVENT, evt, false);
 		}
 		UnityEngine.GameObject go = this.gameObject;
-		System.Collections.Hashtable shakeArgs = ((System.Collections.Hashtable)(new Boo.Lang.Hash()));
+		System.Collections.Hashtable shakeArgs = new Boo.Lang.Hash();
 		shakeArgs.Add("time",0.3f);
 		shakeArgs.Add("x",0.1f);
 		shakeArgs.Add("oncomplete","onShakeComplete");

@@ -2,7 +2,7 @@
 public class MainMenuMail : UnityEngine.MonoBehaviour {
 	public virtual void Start() {
 		UnityEngine.GameObject go = this.gameObject;
-		System.Collections.Hashtable moveArgs = ((System.Collections.Hashtable)(new Boo.Lang.Hash()));
+		System.Collections.Hashtable moveArgs = new Boo.Lang.Hash();
 		moveArgs.Add("y",(this.transform.position.y - 4));
 		moveArgs.Add("time",0.5f);
 		moveArgs.Add("delay",2.6f);
@@ -17,14 +17,14 @@ public class MainMenuMail : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual void onButtonPressed() {
-		if (!Configuration.flurryUnique(Boo.Lang.Runtime.RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.ENTRY_EVENT))) {
+		if (!Configuration.flurryUnique(FlurryEvents.UNIQUE + FlurryEvents.ENTRY_EVENT)) {
 			System.Collections.Generic.Dictionary<string, string> evt = new System.Collections.Generic.Dictionary<string, string>();
 			evt["Action"] = "Share";
-			Configuration.flurryUnique(Boo.Lang.Runtime.RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.ENTRY_EVENT), true);
+			Configuration.flurryUnique(FlurryEvents.UNIQUE + FlurryEvents.ENTRY_EVENT, true);
 			Prime31.FlurryAnalytics.logEvent(FlurryEvents.ENTRY_EVENT, evt, false);
 		}
 		UnityEngine.GameObject go = this.gameObject;
-		System.Collections.Hashtable shakeArgs = ((System.Collections.Hashtable)(new Boo.Lang.Hash()));
+		System.Collections.Hashtable shakeArgs = new Boo.Lang.Hash();
 		shakeArgs.Add("time",0.3f);
 		shakeArgs.Add("x",0.1f);
 		iTween.ShakePosition(go, shakeArgs);

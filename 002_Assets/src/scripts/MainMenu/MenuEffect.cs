@@ -19,7 +19,7 @@ public class MenuEffect : UnityEngine.MonoBehaviour {
 	
 	private void scaleUp() {
 		UnityEngine.GameObject go = this.gameObject;
-		System.Collections.Hashtable scaleArgs = ((System.Collections.Hashtable)(new Boo.Lang.Hash()));
+		System.Collections.Hashtable scaleArgs = new Boo.Lang.Hash();
 		scaleArgs.Add("scale",(new UnityEngine.Vector3((this.initialScale.x + 0.1f), this.initialScale.y, (this.initialScale.z + 0.1f))));
 		scaleArgs.Add("time",0.2f);
 		scaleArgs.Add("delay",this.delay);
@@ -31,7 +31,7 @@ public class MenuEffect : UnityEngine.MonoBehaviour {
 	
 	private void scaleDown() {
 		UnityEngine.GameObject go = this.gameObject;
-		System.Collections.Hashtable scaleArgs = ((System.Collections.Hashtable)(new Boo.Lang.Hash()));
+		System.Collections.Hashtable scaleArgs = new Boo.Lang.Hash();
 		scaleArgs.Add("scale",this.initialScale);
 		scaleArgs.Add("time",0.2f);
 		scaleArgs.Add("delay",0);

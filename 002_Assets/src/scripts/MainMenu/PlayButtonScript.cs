@@ -5,7 +5,7 @@ public class PlayButtonScript : UnityEngine.MonoBehaviour {
 	
 	public virtual void Awake() {
 		UnityEngine.GameObject go = this.gameObject;
-		System.Collections.Hashtable moveArgs = ((System.Collections.Hashtable)(new Boo.Lang.Hash()));
+		System.Collections.Hashtable moveArgs = new Boo.Lang.Hash();
 		moveArgs.Add("y",-4);
 		moveArgs.Add("time",1);
 		moveArgs.Add("delay",0.8f);
@@ -20,16 +20,16 @@ public class PlayButtonScript : UnityEngine.MonoBehaviour {
 	}
 	
 	public virtual System.Collections.IEnumerator onButtonPressed() {
-		if (!Configuration.flurryUnique(Boo.Lang.Runtime.RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.ENTRY_EVENT))) {
+		if (!Configuration.flurryUnique(FlurryEvents.UNIQUE + FlurryEvents.ENTRY_EVENT)) {
 			System.Collections.Generic.Dictionary<string, string> dict = new System.Collections.Generic.Dictionary<string, string>();
 			dict["Action"] = "Play";
-			Configuration.flurryUnique(Boo.Lang.Runtime.RuntimeServices.op_Addition(FlurryEvents.UNIQUE, FlurryEvents.ENTRY_EVENT), true);
+			Configuration.flurryUnique(FlurryEvents.UNIQUE + FlurryEvents.ENTRY_EVENT, true);
 			Prime31.FlurryAnalytics.logEvent(FlurryEvents.ENTRY_EVENT, dict, false);
 		}
 		if (!this.pressed) {
 			this.pressed = true;
 			UnityEngine.GameObject go = this.gameObject;
-			System.Collections.Hashtable shakeArgs = ((System.Collections.Hashtable)(new Boo.Lang.Hash()));
+			System.Collections.Hashtable shakeArgs = new Boo.Lang.Hash();
 			shakeArgs.Add("time",0.3f);
 			shakeArgs.Add("x",0.1f);
 			iTween.ShakePosition(go, shakeArgs);

@@ -37,10 +37,10 @@ public class SharePopupScript : UnityEngine.MonoBehaviour {
 		
 		if (Configuration.AMAZON_BUILD) {
 			string[] bodyArgs = new string[]{Configuration.APP_NAME, Configuration.AMAZON_LINK};
-			Prime31.EtceteraAndroid.showEmailComposer(string.Empty, Configuration.APP_NAME, Localizer.getString("share_emailBody", ((UnityScript.Lang.Array)(bodyArgs))), false);
+			Prime31.EtceteraAndroid.showEmailComposer(string.Empty, Configuration.APP_NAME, Localizer.getString("share_emailBody", bodyArgs), false);
 		} else {
 			string[] bodyArgs = new string[]{Configuration.APP_NAME, Configuration.GOOGLE_LINK};
-			Prime31.EtceteraAndroid.showEmailComposer(string.Empty, Configuration.APP_NAME, Localizer.getString("share_emailBody", ((UnityScript.Lang.Array)(bodyArgs))), false);
+			Prime31.EtceteraAndroid.showEmailComposer(string.Empty, Configuration.APP_NAME, Localizer.getString("share_emailBody", bodyArgs), false);
 		}
 	}
 
@@ -48,10 +48,10 @@ public class SharePopupScript : UnityEngine.MonoBehaviour {
 		this.smsButton.audio.Play();
 		if (Configuration.AMAZON_BUILD) {
 			string[] bodyArgs = new string[]{Configuration.APP_NAME, Configuration.AMAZON_LINK};
-			Prime31.EtceteraAndroid.showSMSComposer(Localizer.getString("share_smsBody", ((UnityScript.Lang.Array)(bodyArgs))));
+			Prime31.EtceteraAndroid.showSMSComposer(Localizer.getString("share_smsBody", bodyArgs));
 		} else {
 			string[] bodyArgs = new string[]{Configuration.APP_NAME, Configuration.GOOGLE_LINK};
-			Prime31.EtceteraAndroid.showSMSComposer(Localizer.getString("share_smsBody", ((UnityScript.Lang.Array)(bodyArgs))));
+			Prime31.EtceteraAndroid.showSMSComposer(Localizer.getString("share_smsBody", bodyArgs));
 		}
 	}
 

@@ -2,7 +2,7 @@
 public class TitleScript : UnityEngine.MonoBehaviour {
 	public virtual void Awake() {
 		UnityEngine.GameObject go = this.gameObject;
-		System.Collections.Hashtable moveArgs = ((System.Collections.Hashtable)(new Boo.Lang.Hash()));
+		System.Collections.Hashtable moveArgs = new Boo.Lang.Hash();
 		moveArgs.Add("y",7);
 		moveArgs.Add("time",1);
 		moveArgs.Add("easetype","easeOutQuad");

@@ -60,7 +60,7 @@ public class EndGamePopup : MonoBehaviour
 		this.puzzleData = (Hashtable)data;
 		puzzleTitle.font = FontLocalizer.getFont(FontType.Special);
 		puzzleTitle.renderer.material = FontLocalizer.getFontColor(FontType.Special, FontColor.White);
-		puzzleTitle.text = Localizer.getString("resultScreen_levelLabel", (UnityScript.Lang.Array)(System.Array)new string[]{(this.puzzleLevel + 1).ToString()});
+		puzzleTitle.text = Localizer.getString("resultScreen_levelLabel", new string[]{(this.puzzleLevel + 1).ToString()});
 		scoreLabel.font = FontLocalizer.getFont(FontType.Special);
 		scoreLabel.renderer.material = FontLocalizer.getFontColor(FontType.Special, FontColor.White);
 		scoreLabel.text = Localizer.getString("resultScreen_score");
@@ -73,12 +73,12 @@ public class EndGamePopup : MonoBehaviour
 		int starsNow = 0;
 		int target2Stars = RuntimeServices.UnboxInt32(this.puzzleData["target2Stars"]);
 		int target3Stars = RuntimeServices.UnboxInt32(this.puzzleData["target3Stars"]);
-		if (this.result <= (float)target3Stars)
+		if (this.result <= target3Stars)
 		{
 			starsNow = 111;
 			starsMultiplier = Configuration.STARS_MULTIPLIER_GOLD;
 		}
-		else if (this.result > (float)target3Stars && this.result <= (float)target2Stars)
+		else if (this.result > target3Stars && this.result <= target2Stars)
 		{
 			starsNow = 110;
 			starsMultiplier = Configuration.STARS_MULTIPLIER_SILVER;
@@ -182,7 +182,7 @@ public class EndGamePopup : MonoBehaviour
 		}
 		else if (previousResult == 110)
 		{
-			for (int i = 0; i < UnityScript.Lang.Extensions.get_length((System.Array)this.stars) - 1; i++)
+			for (int i = 0; i < this.stars.Length - 1; i++)
 			{
 				stars[i].renderer.enabled = true;
 				Color color = stars[i].renderer.material.color;
@@ -192,7 +192,7 @@ public class EndGamePopup : MonoBehaviour
 		}
 		else if (previousResult == 111)
 		{
-			for (int i = 0; i < UnityScript.Lang.Extensions.get_length((System.Array)this.stars); i++)
+			for (int i = 0; i < this.stars.Length; i++)
 			{
 				stars[i].renderer.enabled = true;
 				Color color = stars[i].renderer.material.color;
@@ -253,7 +253,7 @@ public class EndGamePopup : MonoBehaviour
 	
 	private IEnumerator startPointsAnim()
 	{
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3f);
 		scoreText.GetComponent<AudioSource>().Play();
 		iTween.ValueTo(base.gameObject, new Hash { { "from", 0 }, { "to", this.pointsToGive }, { "time", 2 }, { "easetype", "easeInQuad" }, { "onupdate", "onPointsUpdate" }, { "oncomplete", "onPointAnimEnd" }, { "onCompleteTarget", base.gameObject } });
 		yield break;
@@ -295,7 +295,7 @@ public class EndGamePopup : MonoBehaviour
 		}
 		else if (starsNow == 110)
 		{
-			for (int i = 0; i < UnityScript.Lang.Extensions.get_length((System.Array)this.stars) - 1; i++)
+			for (int i = 0; i < this.stars.Length - 1; i++)
 			{
 				if (this.stars[i].renderer.material.color.a == 0.5f)
 				{
@@ -310,7 +310,7 @@ public class EndGamePopup : MonoBehaviour
 		}
 		else if (starsNow == 111)
 		{
-			for (int i = 0; i < UnityScript.Lang.Extensions.get_length((System.Array)this.stars); i++)
+			for (int i = 0; i < this.stars.Length; i++)
 			{
 				if (this.stars[i].renderer.material.color.a == 0.5f)
 				{
@@ -351,7 +351,7 @@ public class EndGamePopup : MonoBehaviour
 		iTween.RotateFrom(star, new Hash { { "x", 0 }, { "y", 180 }, { "z", 180 }, { "time", 2 }, { "easetype", "easeInQuint" } });
 		iTween.ScaleFrom(star, new Hash { { "x", 5 }, { "y", 5 }, { "time", 2 }, { "easetype", "easeInQuint" } });
 		iTween.ShakePosition(Utils.getCamera("HudCam").gameObject, new Hash { { "time", 0.1f }, { "x", 0.3f }, { "y", 0.5f }, { "delay", 2 } });
-		yield return new WaitForSeconds((float)2);
+		yield return new WaitForSeconds(2f);
 		star.GetComponent<AudioSource>().Play();
 		UnityEngine.Object.Instantiate(this.fireworkPrefab, new Vector3(star.transform.position.x, star.transform.position.y, star.transform.position.z + 1), Quaternion.identity);
 		yield break;

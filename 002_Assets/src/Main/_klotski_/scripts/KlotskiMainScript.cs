@@ -220,7 +220,7 @@ public class KlotskiMainScript : MonoBehaviour {
 	
 	private bool isCube(GameObject obj){
 		for(var i = 0; i < cubes.Length; i++){
-			var cube = cubes[i] as KlotskiCubeScript;
+			var cube = cubes[i];
 			var cubeObj = cube.gameObject;
 			if(obj.GetInstanceID() == cubeObj.GetInstanceID())
 				return true;
