@@ -1,12 +1,10 @@
-// Stand-in for Boo.Lang.Runtime.RuntimeServices (Unity's script runtime): the coercions, unboxing and equality that compiled UnityScript calls.
+// Stand-in for Boo.Lang.Runtime.RuntimeServices (Unity's script runtime): the unboxing and equality that compiled UnityScript calls.
 using System;
-using System.Globalization;
 
 namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static object Coerce(object value, Type toType) { return value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType, CultureInfo.InvariantCulture); }
 		public static float UnboxSingle(object value) { return Convert.ToSingle(value); }
 		public static int UnboxInt32(object value) { return Convert.ToInt32(value); }
 		public static bool UnboxBoolean(object value) { return Convert.ToBoolean(value); }

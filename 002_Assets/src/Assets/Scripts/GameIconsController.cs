@@ -22,8 +22,7 @@ public PuzzlesMenuMain mainScript;
 
 public virtual void Awake()
 {
-  GameIconsController gic = this;
-  gic.buildGameIcons();
+  this.buildGameIcons();
 }
 
 private void buildGameIcons()
@@ -51,12 +50,7 @@ private void buildGameIcons()
   for (int i = 0; i < count; i++)
   {
     string puzzleId = PUZZLE_IDS[i];
-    object data = PuzzleData.PUZZLE_DATA[puzzleId];
-    if (!(data is Hashtable))
-    {
-      data = RuntimeServices.Coerce(data, typeof(Hashtable));
-    }
-    Hashtable puzzleData = (Hashtable) data;
+    Hashtable puzzleData = (Hashtable) PuzzleData.PUZZLE_DATA[puzzleId];
     if (RuntimeServices.EqualityOperator(puzzleData["difficulty"], Configuration.lastPlayedDifficulty()))
     {
       GameIcon gIcon = (GameIcon) gameIconPrefab.GetComponent("GameIcon");

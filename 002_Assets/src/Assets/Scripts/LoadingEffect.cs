@@ -12,44 +12,39 @@ public class LoadingEffect : MonoBehaviour
 
   public virtual void Awake()
   {
-    LoadingEffect effect = this;
-    effect.rotateLeft();
+    this.rotateLeft();
   }
 
   private void rotateLeft()
   {
-    GameObject target = this.gameObject;
     Hashtable args = new Hash();
     args.Add("y", -60);
     args.Add("time", 2);
     args.Add("easetype", "easeInOutQuad");
     args.Add("onComplete", "onRotateLeft");
     args.Add("onCompleteTarget", this.gameObject);
-    iTween.RotateTo(target, args);
+    iTween.RotateTo(this.gameObject, args);
   }
 
   private void onRotateLeft()
   {
-    LoadingEffect effect = this;
-    effect.rotateRight();
+    this.rotateRight();
   }
 
   private void rotateRight()
   {
-    GameObject target = this.gameObject;
     Hashtable args = new Hash();
     args.Add("y", 60);
     args.Add("time", 2);
     args.Add("easetype", "easeInOutQuad");
     args.Add("onComplete", "rotateLeft");
     args.Add("onCompleteTarget", this.gameObject);
-    iTween.RotateTo(target, args);
+    iTween.RotateTo(this.gameObject, args);
   }
 
   private void onRotateRight()
   {
-    LoadingEffect effect = this;
-    effect.rotateLeft();
+    this.rotateLeft();
   }
 
 }

@@ -15,21 +15,19 @@ public class PreloaderAnim : MonoBehaviour
 
   public virtual IEnumerator Start()
   {
-    GameObject firstCube = this.cube1;
     Hashtable firstArgs = new Hash();
     firstArgs.Add("y", 0.5f);
     firstArgs.Add("time", 1);
     firstArgs.Add("easetype", "easeInQuad");
     firstArgs.Add("looptype", iTween.LoopType.pingPong);
-    iTween.MoveTo(firstCube, firstArgs);
+    iTween.MoveTo(this.cube1, firstArgs);
     yield return new WaitForSeconds(1f);
-    GameObject secondCube = this.cube2;
     Hashtable secondArgs = new Hash();
     secondArgs.Add("y", 0.5f);
     secondArgs.Add("time", 1);
     secondArgs.Add("easetype", "easeInQuad");
     secondArgs.Add("looptype", iTween.LoopType.pingPong);
-    iTween.MoveTo(secondCube, secondArgs);
+    iTween.MoveTo(this.cube2, secondArgs);
   }
 
 }

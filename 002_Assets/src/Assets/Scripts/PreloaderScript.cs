@@ -15,8 +15,7 @@ public class PreloaderScript : MonoBehaviour
 
   public virtual void Awake()
   {
-    PreloaderScript preloader = this;
-    this.StartCoroutine_Auto(preloader.loadNextLevel());
+    this.StartCoroutine_Auto(this.loadNextLevel());
   }
 
   private IEnumerator loadNextLevel()

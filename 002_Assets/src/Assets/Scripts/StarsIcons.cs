@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -17,13 +16,7 @@ public class StarsIcons : MonoBehaviour
 
   public virtual void Start()
   {
-    StarsIcons si = this;
-    object data = PuzzleData.PUZZLE_DATA[this.puzzleId];
-    if (!(data is Hashtable))
-    {
-      data = RuntimeServices.Coerce(data, typeof(Hashtable));
-    }
-    si.puzzleData = (Hashtable) data;
+    this.puzzleData = (Hashtable) PuzzleData.PUZZLE_DATA[this.puzzleId];
     int score = Configuration.resultForPuzzle(this.puzzleId);
     if (score == 100)
     {

@@ -5,14 +5,13 @@ public class HelpPopupShow : UnityEngine.MonoBehaviour {
 	public UnityEngine.Camera hudCam;
 
 	public virtual void Awake() {
-		UnityEngine.GameObject go = this.gameObject;
 		System.Collections.Hashtable moveArgs = new Boo.Lang.Hash();
 		moveArgs.Add("x",7);
 		moveArgs.Add("time",1);
 		moveArgs.Add("easetype","easeOutQuad");
 		moveArgs.Add("onComplete","onInitialAnimComplete");
 		moveArgs.Add("onCompleteTarget",this.gameObject);
-		iTween.MoveFrom(go, moveArgs);
+		iTween.MoveFrom(this.gameObject, moveArgs);
 	}
 
 	public virtual void onInitialAnimComplete() {
@@ -26,13 +25,12 @@ public class HelpPopupShow : UnityEngine.MonoBehaviour {
 			Configuration.flurryUnique(FlurryEvents.UNIQUE + FlurryEvents.ENTRY_EVENT, true);
 			Prime31.FlurryAnalytics.logEvent(FlurryEvents.ENTRY_EVENT, evt, false);
 		}
-		UnityEngine.GameObject go = this.gameObject;
 		System.Collections.Hashtable shakeArgs = new Boo.Lang.Hash();
 		shakeArgs.Add("time",0.3f);
 		shakeArgs.Add("x",0.1f);
 		shakeArgs.Add("oncomplete","onShakeComplete");
 		shakeArgs.Add("onCompleteTarget",this.gameObject);
-		iTween.ShakePosition(go, shakeArgs);
+		iTween.ShakePosition(this.gameObject, shakeArgs);
 		this.audio.Play();
 		
 	}
@@ -40,7 +38,7 @@ public class HelpPopupShow : UnityEngine.MonoBehaviour {
 	private void onShakeComplete() {
 		HelpPopupScript hps = ((HelpPopupScript)(helpPopupPrefab.GetComponent("HelpPopupScript")));
 		hps.cam = this.hudCam;
-		UnityEngine.GameObject hpsgo = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(helpPopupPrefab, new UnityEngine.Vector3(0.0f, 0.0f, -4), UnityEngine.Quaternion.identity)));
+		UnityEngine.Object.Instantiate(helpPopupPrefab, new UnityEngine.Vector3(0.0f, 0.0f, -4), UnityEngine.Quaternion.identity);
 	}
 
 	public virtual void OnDestroy() {

@@ -8,7 +8,6 @@ public class MainMenuGameCenter : UnityEngine.MonoBehaviour {
 			this.gameObject.SetActiveRecursively(false);
 			return;
 		}
-		UnityEngine.GameObject go = this.gameObject;
 		System.Collections.Hashtable moveArgs = new Boo.Lang.Hash();
 		moveArgs.Add("y",-4);
 		moveArgs.Add("time",1);
@@ -16,7 +15,7 @@ public class MainMenuGameCenter : UnityEngine.MonoBehaviour {
 		moveArgs.Add("easetype","easeOutBounce");
 		moveArgs.Add("onComplete","onInitialAnimComplete");
 		moveArgs.Add("onCompleteTarget",this.gameObject);
-		iTween.MoveFrom(go, moveArgs);
+		iTween.MoveFrom(this.gameObject, moveArgs);
 	}
 	
 	public virtual void onInitialAnimComplete() {
@@ -30,11 +29,10 @@ public class MainMenuGameCenter : UnityEngine.MonoBehaviour {
 			Configuration.flurryUnique(FlurryEvents.UNIQUE + FlurryEvents.ENTRY_EVENT, true);
 			Prime31.FlurryAnalytics.logEvent(FlurryEvents.ENTRY_EVENT, evt, false);
 		}
-		UnityEngine.GameObject go = this.gameObject;
 		System.Collections.Hashtable shakeArgs = new Boo.Lang.Hash();
 		shakeArgs.Add("time",0.3f);
 		shakeArgs.Add("x",0.1f);
-		iTween.ShakePosition(go, shakeArgs);
+		iTween.ShakePosition(this.gameObject, shakeArgs);
 		this.onShakeComplete();
 		this.audio.Play();
 	}

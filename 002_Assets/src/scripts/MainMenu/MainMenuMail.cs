@@ -1,7 +1,6 @@
 [System.Serializable]
 public class MainMenuMail : UnityEngine.MonoBehaviour {
 	public virtual void Start() {
-		UnityEngine.GameObject go = this.gameObject;
 		System.Collections.Hashtable moveArgs = new Boo.Lang.Hash();
 		moveArgs.Add("y",(this.transform.position.y - 4));
 		moveArgs.Add("time",0.5f);
@@ -9,7 +8,7 @@ public class MainMenuMail : UnityEngine.MonoBehaviour {
 		moveArgs.Add("easetype","easeOutQuad");
 		moveArgs.Add("onComplete","onInitialAnimComplete");
 		moveArgs.Add("onCompleteTarget",this.gameObject);
-		iTween.MoveFrom(go, moveArgs);
+		iTween.MoveFrom(this.gameObject, moveArgs);
 	}
 	
 	public virtual void onInitialAnimComplete() {
@@ -23,11 +22,10 @@ public class MainMenuMail : UnityEngine.MonoBehaviour {
 			Configuration.flurryUnique(FlurryEvents.UNIQUE + FlurryEvents.ENTRY_EVENT, true);
 			Prime31.FlurryAnalytics.logEvent(FlurryEvents.ENTRY_EVENT, evt, false);
 		}
-		UnityEngine.GameObject go = this.gameObject;
 		System.Collections.Hashtable shakeArgs = new Boo.Lang.Hash();
 		shakeArgs.Add("time",0.3f);
 		shakeArgs.Add("x",0.1f);
-		iTween.ShakePosition(go, shakeArgs);
+		iTween.ShakePosition(this.gameObject, shakeArgs);
 		this.onShakeComplete();
 		this.audio.Play();
 	}

@@ -30,8 +30,6 @@ public class MainMenuScript : UnityEngine.MonoBehaviour {
 		this.playButtonLabelShadow.renderer.material = FontLocalizer.getFontColor(FontType.Special,FontColor.Grey);
 		this.playButtonLabelShadow.text = Localizer.getString("mainMenu_playButton");
 		
-		UnityEngine.Font fontNormal = FontLocalizer.getFont(FontType.Normal);
-		UnityEngine.Font fontSpecial = FontLocalizer.getFont(FontType.Special);
 		this.getMoreButtonLabel.font = FontLocalizer.getFont(FontType.Special);
 		this.getMoreButtonLabel.renderer.material = FontLocalizer.getFontColor(FontType.Special,FontColor.White);
 		this.getMoreButtonLabel.text = Localizer.getString("mainMenu_getMoreButton");

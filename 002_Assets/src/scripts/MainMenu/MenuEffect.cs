@@ -18,7 +18,6 @@ public class MenuEffect : UnityEngine.MonoBehaviour {
 	}
 	
 	private void scaleUp() {
-		UnityEngine.GameObject go = this.gameObject;
 		System.Collections.Hashtable scaleArgs = new Boo.Lang.Hash();
 		scaleArgs.Add("scale",(new UnityEngine.Vector3((this.initialScale.x + 0.1f), this.initialScale.y, (this.initialScale.z + 0.1f))));
 		scaleArgs.Add("time",0.2f);
@@ -26,11 +25,10 @@ public class MenuEffect : UnityEngine.MonoBehaviour {
 		scaleArgs.Add("easetype","easeOutQuad");
 		scaleArgs.Add("onComplete","scaleDown");
 		scaleArgs.Add("onCompleteTarget",this.gameObject);
-		iTween.ScaleTo(go, scaleArgs);
+		iTween.ScaleTo(this.gameObject, scaleArgs);
 	}
 	
 	private void scaleDown() {
-		UnityEngine.GameObject go = this.gameObject;
 		System.Collections.Hashtable scaleArgs = new Boo.Lang.Hash();
 		scaleArgs.Add("scale",this.initialScale);
 		scaleArgs.Add("time",0.2f);
@@ -38,7 +36,7 @@ public class MenuEffect : UnityEngine.MonoBehaviour {
 		scaleArgs.Add("easetype","easeOutQuad");
 		scaleArgs.Add("onComplete","onScaledDown");
 		scaleArgs.Add("onCompleteTarget",this.gameObject);
-		iTween.ScaleTo(go, scaleArgs);
+		iTween.ScaleTo(this.gameObject, scaleArgs);
 	}
 	
 	private System.Collections.IEnumerator onScaledDown() {

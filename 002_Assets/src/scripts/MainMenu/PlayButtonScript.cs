@@ -4,7 +4,6 @@ public class PlayButtonScript : UnityEngine.MonoBehaviour {
 	private bool pressed;
 	
 	public virtual void Awake() {
-		UnityEngine.GameObject go = this.gameObject;
 		System.Collections.Hashtable moveArgs = new Boo.Lang.Hash();
 		moveArgs.Add("y",-4);
 		moveArgs.Add("time",1);
@@ -12,7 +11,7 @@ public class PlayButtonScript : UnityEngine.MonoBehaviour {
 		moveArgs.Add("easetype","easeOutBounce");
 		moveArgs.Add("onComplete","onInitialAnimComplete");
 		moveArgs.Add("onCompleteTarget",this.gameObject);
-		iTween.MoveFrom(go, moveArgs);
+		iTween.MoveFrom(this.gameObject, moveArgs);
 	}
 	
 	public virtual void onInitialAnimComplete() {
@@ -28,11 +27,10 @@ public class PlayButtonScript : UnityEngine.MonoBehaviour {
 		}
 		if (!this.pressed) {
 			this.pressed = true;
-			UnityEngine.GameObject go = this.gameObject;
 			System.Collections.Hashtable shakeArgs = new Boo.Lang.Hash();
 			shakeArgs.Add("time",0.3f);
 			shakeArgs.Add("x",0.1f);
-			iTween.ShakePosition(go, shakeArgs);
+			iTween.ShakePosition(this.gameObject, shakeArgs);
 			this.audio.Play();
 			yield return StartCoroutine(BlackFader.instance.fadeIn());
 			UnityEngine.Application.LoadLevel(Scenes.DIFFICULTY_MENU);

@@ -22,9 +22,8 @@ public class SharePopupScript : UnityEngine.MonoBehaviour {
 		if (Configuration.AMAZON_BUILD) {
 			this.smsButton.active = false;
 
-			int newX = 0;
 			UnityEngine.Vector3 mailPosition = this.mailButton.transform.position;
-			mailPosition.x = newX;
+			mailPosition.x = 0;
 			this.mailButton.transform.position = mailPosition;
 		} else {
 			InteractionUtils.addObject(this.smsButton, "onSms", this.gameObject, this.cam);

@@ -1,12 +1,11 @@
 [System.Serializable]
 public class TitleScript : UnityEngine.MonoBehaviour {
 	public virtual void Awake() {
-		UnityEngine.GameObject go = this.gameObject;
 		System.Collections.Hashtable moveArgs = new Boo.Lang.Hash();
 		moveArgs.Add("y",7);
 		moveArgs.Add("time",1);
 		moveArgs.Add("easetype","easeOutQuad");
-		iTween.MoveFrom(go, moveArgs);
+		iTween.MoveFrom(this.gameObject, moveArgs);
 	}
 
 	public virtual void Main() {

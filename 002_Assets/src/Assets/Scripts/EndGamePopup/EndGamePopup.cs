@@ -52,12 +52,7 @@ public class EndGamePopup : MonoBehaviour
 		{
 			puzzleId = PuzzleData.PUZZLE_IDS_EXPERT[puzzleLevel];
 		}
-		object data = PuzzleData.PUZZLE_DATA[puzzleId];
-		if (!(data is Hashtable))
-		{
-			data = RuntimeServices.Coerce(data, typeof(Hashtable));
-		}
-		this.puzzleData = (Hashtable)data;
+		this.puzzleData = (Hashtable)PuzzleData.PUZZLE_DATA[puzzleId];
 		puzzleTitle.font = FontLocalizer.getFont(FontType.Special);
 		puzzleTitle.renderer.material = FontLocalizer.getFontColor(FontType.Special, FontColor.White);
 		puzzleTitle.text = Localizer.getString("resultScreen_levelLabel", new string[]{(this.puzzleLevel + 1).ToString()});
@@ -109,52 +104,23 @@ public class EndGamePopup : MonoBehaviour
 				int mediumPoints = 0;
 				int hardPoints = 0;
 				int expertPoints = 0;
-				string id = null;
-				IEnumerator easyIds = PuzzleData.PUZZLE_IDS_EASY.GetEnumerator();
-				while (easyIds.MoveNext())
+				foreach (string id in PuzzleData.PUZZLE_IDS_EASY)
 				{
-					object current = easyIds.Current;
-					if (!(current is string))
-					{
-						current = RuntimeServices.Coerce(current, typeof(string));
-					}
-					id = (string)current;
 					easyPoints += Configuration.pointsForPuzzle(id);
 					totalPoints += Configuration.pointsForPuzzle(id);
 				}
-				IEnumerator mediumIds = PuzzleData.PUZZLE_IDS_MEDIUM.GetEnumerator();
-				while (mediumIds.MoveNext())
+				foreach (string id in PuzzleData.PUZZLE_IDS_MEDIUM)
 				{
-					object current = mediumIds.Current;
-					if (!(current is string))
-					{
-						current = RuntimeServices.Coerce(current, typeof(string));
-					}
-					id = (string)current;
 					mediumPoints += Configuration.pointsForPuzzle(id);
 					totalPoints += Configuration.pointsForPuzzle(id);
 				}
-				IEnumerator hardIds = PuzzleData.PUZZLE_IDS_HARD.GetEnumerator();
-				while (hardIds.MoveNext())
+				foreach (string id in PuzzleData.PUZZLE_IDS_HARD)
 				{
-					object current = hardIds.Current;
-					if (!(current is string))
-					{
-						current = RuntimeServices.Coerce(current, typeof(string));
-					}
-					id = (string)current;
 					hardPoints += Configuration.pointsForPuzzle(id);
 					totalPoints += Configuration.pointsForPuzzle(id);
 				}
-				IEnumerator expertIds = PuzzleData.PUZZLE_IDS_EXPERT.GetEnumerator();
-				while (expertIds.MoveNext())
+				foreach (string id in PuzzleData.PUZZLE_IDS_EXPERT)
 				{
-					object current = expertIds.Current;
-					if (!(current is string))
-					{
-						current = RuntimeServices.Coerce(current, typeof(string));
-					}
-					id = (string)current;
 					expertPoints += Configuration.pointsForPuzzle(id);
 					totalPoints += Configuration.pointsForPuzzle(id);
 				}
@@ -360,49 +326,20 @@ public class EndGamePopup : MonoBehaviour
 	private void startTotalAnim()
 	{
 		int total = 0;
-		string id = null;
-		IEnumerator easyIds = PuzzleData.PUZZLE_IDS_EASY.GetEnumerator();
-		while (easyIds.MoveNext())
+		foreach (string id in PuzzleData.PUZZLE_IDS_EASY)
 		{
-			object current = easyIds.Current;
-			if (!(current is string))
-			{
-				current = RuntimeServices.Coerce(current, typeof(string));
-			}
-			id = (string)current;
 			total += Configuration.pointsForPuzzle(id);
 		}
-		IEnumerator mediumIds = PuzzleData.PUZZLE_IDS_MEDIUM.GetEnumerator();
-		while (mediumIds.MoveNext())
+		foreach (string id in PuzzleData.PUZZLE_IDS_MEDIUM)
 		{
-			object current = mediumIds.Current;
-			if (!(current is string))
-			{
-				current = RuntimeServices.Coerce(current, typeof(string));
-			}
-			id = (string)current;
 			total += Configuration.pointsForPuzzle(id);
 		}
-		IEnumerator hardIds = PuzzleData.PUZZLE_IDS_HARD.GetEnumerator();
-		while (hardIds.MoveNext())
+		foreach (string id in PuzzleData.PUZZLE_IDS_HARD)
 		{
-			object current = hardIds.Current;
-			if (!(current is string))
-			{
-				current = RuntimeServices.Coerce(current, typeof(string));
-			}
-			id = (string)current;
 			total += Configuration.pointsForPuzzle(id);
 		}
-		IEnumerator expertIds = PuzzleData.PUZZLE_IDS_EXPERT.GetEnumerator();
-		while (expertIds.MoveNext())
+		foreach (string id in PuzzleData.PUZZLE_IDS_EXPERT)
 		{
-			object current = expertIds.Current;
-			if (!(current is string))
-			{
-				current = RuntimeServices.Coerce(current, typeof(string));
-			}
-			id = (string)current;
 			total += Configuration.pointsForPuzzle(id);
 		}
 		iTween.ValueTo(base.gameObject, new Hash { { "from", 0 }, { "to", total }, { "time", 2 }, { "easetype", "easeInQuad" }, { "onupdate", "onTotalUpdate" }, { "onCompleteTarget", base.gameObject }, { "oncomplete", "onTotalComplete" } });

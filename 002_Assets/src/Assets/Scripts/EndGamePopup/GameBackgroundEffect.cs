@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -54,12 +53,7 @@ public class GameBackgroundEffect : MonoBehaviour
 	public virtual void setPuzzleId(string pid)
 	{
 		this.puzzleId = pid;
-		object obj = PuzzleData.PUZZLE_DATA[this.puzzleId];
-		if (!(obj is System.Collections.Hashtable))
-		{
-			obj = RuntimeServices.Coerce(obj, typeof(System.Collections.Hashtable));
-		}
-		this.puzzleData = (System.Collections.Hashtable)obj;
+		this.puzzleData = (System.Collections.Hashtable)PuzzleData.PUZZLE_DATA[this.puzzleId];
 		this.startSunAnim();
 	}
 	

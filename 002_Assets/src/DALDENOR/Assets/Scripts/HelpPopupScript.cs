@@ -98,16 +98,14 @@ public class HelpPopupScript : MonoBehaviour {
 	}
 	
 	private void nextPageHandler () {
-		bool active = true;
-		if(this.nextButton.transform.renderer.enabled == active){
+		if(this.nextButton.transform.renderer.enabled){
 			this.nextButton.audio.Play();
 		}
 		this.nextPage();
 	}
 	
 	private void prevPageHandler() {
-		bool active = true;
-		if(this.prevButton.transform.renderer.enabled == active){
+		if(this.prevButton.transform.renderer.enabled){
 			this.prevButton.audio.Play();
 		}
 		this.previousPage();

@@ -229,7 +229,6 @@ public class KlotskiMainScript : MonoBehaviour {
 	}
 	
 	private Vector3 getNearestGridPoint(GameObject obj){
-		KlotskiMainScript parentScript = this;
 		var temp = new Vector2(obj.transform.position.x,obj.transform.position.y);
 		Vector3 gridPoint = new Vector3();
 		var objPosition = obj.transform.position;
@@ -245,12 +244,12 @@ public class KlotskiMainScript : MonoBehaviour {
 		
 		Vector2 nextPos = new Vector2();
 		
-		var objBounds = parentScript.calculateDraggBoundries(obj);
+		var objBounds = calculateDraggBoundries(obj);
 		
 		if(obj.gameObject.name == "Cube_H"){
 			for(i = 0; i < gridColumns; i++){
 				pos = getGridPoint(i,row);
-				if(parentScript.canSnap(objBounds, pos, obj))
+				if(canSnap(objBounds, pos, obj))
 					possiblePositions.Add(pos);
 			}
 			for(j = 0; j < possiblePositions.Count; j++){
@@ -268,7 +267,7 @@ public class KlotskiMainScript : MonoBehaviour {
 		if(obj.gameObject.name == "Cube_V"){
 			for(i = 0; i < gridRows; i++){
 				pos = getGridPoint(column,i);
-				if(parentScript.canSnap(objBounds, pos, obj))
+				if(canSnap(objBounds, pos, obj))
 					possiblePositions.Add(pos);
 			}
 			for(j = 0; j < possiblePositions.Count; j++){
@@ -377,24 +376,21 @@ public class KlotskiMainScript : MonoBehaviour {
 	
 	private Vector2 checkHits(GameObject obj, Ray ray, Vector2 bounds)
 	{
-		var parentScript = this;//KlotskiMainScript
 		var j = 0;
 		GameObject hitObj;
 		RaycastHit hit;
-		
-		var _bounds = bounds;
 		
 		var hits = Physics.RaycastAll(ray,15f);
 		if(hits != null){
 			for(j = 0; j < hits.Length; j++){
 				hit = hits[j];
 				hitObj = hit.collider.gameObject;
-				if(parentScript.isCube(hitObj) && hitObj.GetInstanceID() != obj.GetInstanceID())
-					_bounds = parentScript.updateBounds(hitObj, obj, _bounds);
+				if(isCube(hitObj) && hitObj.GetInstanceID() != obj.GetInstanceID())
+					bounds = updateBounds(hitObj, obj, bounds);
 			}
 		}
 		
-		return _bounds;
+		return bounds;
 	}
 	
 	private Vector2 updateBounds(GameObject hitObj, GameObject obj, Vector2 _bounds){
