@@ -110,10 +110,10 @@ public class PuzzleData : MonoBehaviour
 			
 			switch (difficulty)
 			{
-			case 0:			easy.Push(puzzleId);	break;
-			case 1:			medium.Push(puzzleId);	break;
-			case 2:			hard.Push(puzzleId);	break;
-			case 3:			expert.Push(puzzleId);	break;
+			case (int)Difficulty.Easy:	easy.Push(puzzleId);	break;
+			case (int)Difficulty.Medium:	medium.Push(puzzleId);	break;
+			case (int)Difficulty.Hard:	hard.Push(puzzleId);	break;
+			case (int)Difficulty.Expert:	expert.Push(puzzleId);	break;
 			}			
 			
 			

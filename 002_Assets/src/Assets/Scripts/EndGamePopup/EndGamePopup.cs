@@ -36,19 +36,19 @@ public class EndGamePopup : MonoBehaviour
 	public virtual void Awake()
 	{
 		int difficulty = Configuration.lastPlayedDifficulty();
-		if (difficulty == 0)
+		if (difficulty == (int)Difficulty.Easy)
 		{
 			puzzleId = PuzzleData.PUZZLE_IDS_EASY[puzzleLevel];
 		}
-		else if (difficulty == 1)
+		else if (difficulty == (int)Difficulty.Medium)
 		{
 			puzzleId = PuzzleData.PUZZLE_IDS_MEDIUM[puzzleLevel];
 		}
-		else if (difficulty == 2)
+		else if (difficulty == (int)Difficulty.Hard)
 		{
 			puzzleId = PuzzleData.PUZZLE_IDS_HARD[puzzleLevel];
 		}
-		else if (difficulty == 3)
+		else if (difficulty == (int)Difficulty.Expert)
 		{
 			puzzleId = PuzzleData.PUZZLE_IDS_EXPERT[puzzleLevel];
 		}

@@ -56,13 +56,13 @@ public class KlotskiMainScript : MonoBehaviour {
 		
 		var index = Configuration.lastPlayedPuzzleIndex(Configuration.lastPlayedDifficulty());
 		var difficulty = Configuration.lastPlayedDifficulty();
-		if(difficulty == 0)
+		if(difficulty == (int)Difficulty.Easy)
 			puzzleId = PuzzleData.PUZZLE_IDS_EASY[index];
-		else if(difficulty == 1)
+		else if(difficulty == (int)Difficulty.Medium)
 			puzzleId = PuzzleData.PUZZLE_IDS_MEDIUM[index];
-		else if(difficulty == 2)
+		else if(difficulty == (int)Difficulty.Hard)
 			puzzleId = PuzzleData.PUZZLE_IDS_HARD[index];
-		else if(difficulty == 3)
+		else if(difficulty == (int)Difficulty.Expert)
 			puzzleId = PuzzleData.PUZZLE_IDS_EXPERT[index];
 		
 		puzzleData = (PuzzleData.PUZZLE_DATA[puzzleId] as Hashtable);
@@ -453,13 +453,13 @@ public class KlotskiMainScript : MonoBehaviour {
 	private void unlockNextLevel(){
 		string[] puzzlesList = null;
 		var difficulty = Configuration.lastPlayedDifficulty();
-		if(difficulty == 0)
+		if(difficulty == (int)Difficulty.Easy)
 			puzzlesList = PuzzleData.PUZZLE_IDS_EASY;
-		else if(difficulty == 1)
+		else if(difficulty == (int)Difficulty.Medium)
 			puzzlesList = PuzzleData.PUZZLE_IDS_MEDIUM;
-		else if(difficulty == 2)
+		else if(difficulty == (int)Difficulty.Hard)
 			puzzlesList = PuzzleData.PUZZLE_IDS_HARD;
-		else if(difficulty == 3)
+		else if(difficulty == (int)Difficulty.Expert)
 			puzzlesList = PuzzleData.PUZZLE_IDS_EXPERT;
 
 		var currentPuzzleIndex = Configuration.lastPlayedPuzzleIndex(Configuration.lastPlayedDifficulty());

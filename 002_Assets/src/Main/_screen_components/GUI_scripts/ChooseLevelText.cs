@@ -7,13 +7,13 @@ public class ChooseLevelText : MonoBehaviour {
 	public void Start () {
 		string _difficultyString = null;
 		var difficulty = Configuration.lastPlayedDifficulty();
-		if(difficulty == 0)
+		if(difficulty == (int)Difficulty.Easy)
 			_difficultyString = Localizer.getString("puzzleMenu_easy");
-		else if(difficulty == 1)
+		else if(difficulty == (int)Difficulty.Medium)
 			_difficultyString = Localizer.getString("puzzleMenu_medium");
-		else if(difficulty == 2)
+		else if(difficulty == (int)Difficulty.Hard)
 			_difficultyString = Localizer.getString("puzzleMenu_hard");
-		else if(difficulty == 3)
+		else if(difficulty == (int)Difficulty.Expert)
 			_difficultyString = Localizer.getString("puzzleMenu_expert");
 		
 		chooseLevelText.text = Localizer.getString("puzzleMenu_chooseLevel", new string[] { _difficultyString });
