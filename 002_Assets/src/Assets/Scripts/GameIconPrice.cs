@@ -26,9 +26,9 @@ public class GameIconPrice : MonoBehaviour
     }
     float centerOfBoundingBox = this.transform.parent.InverseTransformPoint(bounds.center).x - 1.9f;
     float offset = this.transform.localPosition.x - centerOfBoundingBox;
-    Vector3 tempPos1 = this.transform.localPosition;
-    tempPos1.x = offset;
-    this.transform.localPosition = tempPos1;
+    Vector3 localPos = this.transform.localPosition;
+    localPos.x = offset;
+    this.transform.localPosition = localPos;
   }
 
   public virtual void enable( bool status )

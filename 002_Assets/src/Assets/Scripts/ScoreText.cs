@@ -31,14 +31,14 @@ public class ScoreText : MonoBehaviour
     {
       ids = PuzzleData.PUZZLE_IDS_EXPERT;
     }
-    int succededPuzzle = 0;
+    int points = 0;
     for (int i = 0; i < ids.Length; i++)
     {
       string puzzleId = ids[i];
-      succededPuzzle += Configuration.pointsForPuzzle(puzzleId);
+      points += Configuration.pointsForPuzzle(puzzleId);
     }
-    this.scoreText.text = succededPuzzle.ToString();
-    this.scoreTextShadow.text = succededPuzzle.ToString();
+    this.scoreText.text = points.ToString();
+    this.scoreTextShadow.text = points.ToString();
   }
 
 }

@@ -14,35 +14,35 @@ public class TheFirst : MonoBehaviour
   public virtual void Awake()
   {
     UnityEngine.Object.DontDestroyOnLoad(this.gameObject);
-    string ConnectionType = null;
-    string before = null;
+    string connectionType = null;
+    string connected = null;
     NetworkReachability reachability = Application.internetReachability;
     if (reachability == NetworkReachability.ReachableViaLocalAreaNetwork)
     {
-      before = FlurryEvents.YES;
-      ConnectionType = FlurryEvents.INTERNET_WIFI;
+      connected = FlurryEvents.YES;
+      connectionType = FlurryEvents.INTERNET_WIFI;
     }
     else if (reachability == NetworkReachability.ReachableViaCarrierDataNetwork)
     {
-      before = FlurryEvents.YES;
-      ConnectionType = FlurryEvents.INTERNET_3G;
+      connected = FlurryEvents.YES;
+      connectionType = FlurryEvents.INTERNET_3G;
     }
     else if (reachability == NetworkReachability.NotReachable)
     {
-      before = FlurryEvents.NO;
-      ConnectionType = FlurryEvents.INTERNET_NO;
+      connected = FlurryEvents.NO;
+      connectionType = FlurryEvents.INTERNET_NO;
     }
     Dictionary<string, string> param = new Dictionary<string, string>();
     if (!Configuration.flurryUnique(FlurryEvents.UNIQUE + FlurryEvents.INTERNET_CONNECTIVITY))
     {
-      param[FlurryEvents.BY_UNIQUE] = before;
+      param[FlurryEvents.BY_UNIQUE] = connected;
       Configuration.flurryUnique(FlurryEvents.UNIQUE + FlurryEvents.INTERNET_CONNECTIVITY, true);
     }
     else
     {
-      param[FlurryEvents.BY_SESSION] = before;
+      param[FlurryEvents.BY_SESSION] = connected;
     }
-    param["ConnectionType"] = ConnectionType;
+    param["ConnectionType"] = connectionType;
     FlurryAnalytics.logEvent(FlurryEvents.INTERNET_CONNECTIVITY, param, false);
     Configuration.appLaunchCounter(Configuration.appLaunchCounter() + 1);
     this.StartCoroutine_Auto(this.loadAndContinue());

@@ -345,9 +345,9 @@ public class EndGamePopup : MonoBehaviour
 		iTween.ValueTo(base.gameObject, new Hash { { "from", 0 }, { "to", total }, { "time", 2 }, { "easetype", "easeInQuad" }, { "onupdate", "onTotalUpdate" }, { "onCompleteTarget", base.gameObject }, { "oncomplete", "onTotalComplete" } });
 	}
 	
-	private void onTotalUpdate(int newBonusVal)
+	private void onTotalUpdate(int newTotalVal)
 	{
-		totalText.text = newBonusVal.ToString();
+		totalText.text = newTotalVal.ToString();
 	}
 	
 	private void onTotalComplete()

@@ -229,12 +229,12 @@ public class KlotskiMainScript : MonoBehaviour {
 	}
 	
 	private Vector3 getNearestGridPoint(GameObject obj){
-		var temp = new Vector2(obj.transform.position.x,obj.transform.position.y);
+		var objPoint = new Vector2(obj.transform.position.x,obj.transform.position.y);
 		Vector3 gridPoint = new Vector3();
 		var objPosition = obj.transform.position;
 		
-		var column = Mathf.RoundToInt((gridZeroPoint.x - temp.x)/gridWidth);
-		var row = Mathf.RoundToInt((gridZeroPoint.y - temp.y)/gridHeight);
+		var column = Mathf.RoundToInt((gridZeroPoint.x - objPoint.x)/gridWidth);
+		var row = Mathf.RoundToInt((gridZeroPoint.y - objPoint.y)/gridHeight);
 		var i = 0;
 		int j;
 		var possiblePositions = new List<Vector2>();
@@ -254,7 +254,7 @@ public class KlotskiMainScript : MonoBehaviour {
 			}
 			for(j = 0; j < possiblePositions.Count; j++){
 				pos = possiblePositions[j];
-				dist = Mathf.Abs(temp.x - pos.x);
+				dist = Mathf.Abs(objPoint.x - pos.x);
 				if(dist <= minDist){
 					minDist = dist;
 					nextPos = pos;
@@ -272,7 +272,7 @@ public class KlotskiMainScript : MonoBehaviour {
 			}
 			for(j = 0; j < possiblePositions.Count; j++){
 				pos = possiblePositions[j];
-				dist = Mathf.Abs(temp.y - pos.y);
+				dist = Mathf.Abs(objPoint.y - pos.y);
 				if(dist <= minDist){
 					minDist = dist;
 					nextPos = pos;
@@ -300,24 +300,24 @@ public class KlotskiMainScript : MonoBehaviour {
 	}
 	
 	private bool canSnap(Vector2 bounds, Vector2 pos, GameObject obj){//true, если позиция pos принадлежит промежутку bounds
-		float tempX;
-		float tempY;
+		float maxEdge;
+		float minEdge;
 		
 		if(obj.gameObject.name == "Cube_H"){
-			tempX = (pos.x + obj.collider.bounds.extents.x);
-			tempY = (pos.x - obj.collider.bounds.extents.x);
+			maxEdge = (pos.x + obj.collider.bounds.extents.x);
+			minEdge = (pos.x - obj.collider.bounds.extents.x);
 			
-			if(bounds.x < tempX)
+			if(bounds.x < maxEdge)
 				return false;
-			if(bounds.y > tempY)
+			if(bounds.y > minEdge)
 				return false;
 		} else {
-			tempX = (pos.y + obj.collider.bounds.extents.y);
-			tempY = (pos.y - obj.collider.bounds.extents.y);
+			maxEdge = (pos.y + obj.collider.bounds.extents.y);
+			minEdge = (pos.y - obj.collider.bounds.extents.y);
 			
-			if(bounds.x < tempX)
+			if(bounds.x < maxEdge)
 				return false;
-			if(bounds.y > tempY)
+			if(bounds.y > minEdge)
 				return false;
 		}
 		
@@ -393,30 +393,30 @@ public class KlotskiMainScript : MonoBehaviour {
 		return bounds;
 	}
 	
-	private Vector2 updateBounds(GameObject hitObj, GameObject obj, Vector2 _bounds){
-		var newBounds = new Vector2(_bounds.x, _bounds.y);
-		Vector3 tempX;
-		Vector3 tempY;
+	private Vector2 updateBounds(GameObject hitObj, GameObject obj, Vector2 bounds){
+		var newBounds = new Vector2(bounds.x, bounds.y);
+		Vector3 hitMin;
+		Vector3 hitMax;
 		
 		if(obj.gameObject.name == "Cube_H"){
 			if(hitObj.transform.position.x > obj.transform.position.x){
-				tempX = hitObj.collider.bounds.min;
-				if(tempX.x < newBounds.x)
-					newBounds.x = tempX.x;
+				hitMin = hitObj.collider.bounds.min;
+				if(hitMin.x < newBounds.x)
+					newBounds.x = hitMin.x;
 			} else {
-				tempY = hitObj.collider.bounds.max;
-				if(tempY.x > newBounds.y)
-					newBounds.y = tempY.x;
+				hitMax = hitObj.collider.bounds.max;
+				if(hitMax.x > newBounds.y)
+					newBounds.y = hitMax.x;
 			}
 		} else {
 			if(hitObj.transform.position.y > obj.transform.position.y){
-				tempX = hitObj.collider.bounds.min;
-				if(tempX.y < newBounds.x)
-					newBounds.x = tempX.y;
+				hitMin = hitObj.collider.bounds.min;
+				if(hitMin.y < newBounds.x)
+					newBounds.x = hitMin.y;
 			} else {
-				tempY = hitObj.collider.bounds.max;
-				if(tempY.y > newBounds.y)
-					newBounds.y = tempY.y;
+				hitMax = hitObj.collider.bounds.max;
+				if(hitMax.y > newBounds.y)
+					newBounds.y = hitMax.y;
 			}
 		}
 		
