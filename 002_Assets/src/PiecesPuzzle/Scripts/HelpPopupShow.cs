@@ -44,7 +44,4 @@ public class HelpPopupShow : UnityEngine.MonoBehaviour {
 	public virtual void OnDestroy() {
 		InteractionUtils.removeObject(this.gameObject);
 	}
-
-	public virtual void Main() {
-	}
 }

@@ -45,8 +45,5 @@ public class MainMenuGameCenter : UnityEngine.MonoBehaviour {
 	public virtual void OnDestroy() {
 		InteractionUtils.removeObject(this.gameObject);
 	}
-
-	public virtual void Main() {
-	}
 	
 }

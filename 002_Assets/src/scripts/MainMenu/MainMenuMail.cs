@@ -38,8 +38,5 @@ public class MainMenuMail : UnityEngine.MonoBehaviour {
 	public virtual void OnDestroy() {
 		InteractionUtils.removeObject(this.gameObject);
 	}
-
-	public virtual void Main() {
-	}
 	
 }

@@ -57,8 +57,5 @@ public class MainMenuScript : UnityEngine.MonoBehaviour {
 			UnityEngine.Application.Quit();
 		}
 	}
-
-	public virtual void Main() {
-	}
 	
 }

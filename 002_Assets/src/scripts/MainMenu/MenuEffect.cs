@@ -43,7 +43,4 @@ public class MenuEffect : UnityEngine.MonoBehaviour {
 		yield return new UnityEngine.WaitForSeconds((this.maxDelay - this.delay));
 		this.scaleUp();
 	}
-
-	public virtual void Main() {
-	}
 }

@@ -40,7 +40,4 @@ public class PlayButtonScript : UnityEngine.MonoBehaviour {
 	public virtual void OnDestroy() {
 		InteractionUtils.removeObject(this.gameObject);
 	}
-	
-	public virtual void Main() {
-	}
 }

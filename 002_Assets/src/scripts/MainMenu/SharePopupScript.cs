@@ -64,7 +64,4 @@ public class SharePopupScript : UnityEngine.MonoBehaviour {
 		InteractionUtils.removeObject(this.mailButton);
 		InteractionUtils.removeObject(this.smsButton);
 	}
-
-	public virtual void Main() {
-	}
 }

@@ -37,6 +37,4 @@ public class SoundOnOff : UnityEngine.MonoBehaviour {
 		InteractionUtils.removeObject(this.soundOn);
 		InteractionUtils.removeObject(this.soundOff);
 	}
-	
-	public virtual void Main() { }
 }

@@ -7,7 +7,4 @@ public class TitleScript : UnityEngine.MonoBehaviour {
 		moveArgs.Add("easetype","easeOutQuad");
 		iTween.MoveFrom(this.gameObject, moveArgs);
 	}
-
-	public virtual void Main() {
-	}
 }

@@ -1,7 +1,4 @@
 [System.Serializable]
 public class CubePrefab : UnityEngine.MonoBehaviour {
 	public UnityEngine.GameObject child;
-
-	public virtual void Main() {
-	}
 }

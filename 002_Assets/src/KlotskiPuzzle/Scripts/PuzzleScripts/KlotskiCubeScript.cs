@@ -13,7 +13,4 @@ public class KlotskiCubeScript : UnityEngine.MonoBehaviour {
 	public virtual void OnCollisionEnter(UnityEngine.Collision col) {
 		this.mainScript.collided = true;
 	}
-
-	public virtual void Main() {
-	}
 }

@@ -9,7 +9,4 @@ public class KlotskiExitCollider : UnityEngine.MonoBehaviour {
 			StartCoroutine(this.mainScript.onEndPuzzle());
 		}
 	}
-
-	public virtual void Main() {
-	}
 }

@@ -8,5 +8,4 @@ public class AchievementsList : MonoBehaviour
 	public static Hashtable GC_ACHIEVEMENTS_IDS = new Boo.Lang.Hash();
 	[NonSerialized]
 	public static Hashtable OF_ACHIEVEMENTS_IDS = new Boo.Lang.Hash();
-	public void Main(){}
 }

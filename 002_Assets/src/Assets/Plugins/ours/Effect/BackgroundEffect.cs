@@ -10,7 +10,4 @@ public class BackgroundEffect : MonoBehaviour
 		dir = TiltUtils.tiltDirection();
 		renderer.material.mainTextureOffset = renderer.material.mainTextureOffset + new Vector2( dir.x * SCROLL_SPEED, dir.y * SCROLL_SPEED );
 	}
-	public void Main ()
-	{
-	}
 }

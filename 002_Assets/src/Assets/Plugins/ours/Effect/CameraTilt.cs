@@ -40,7 +40,4 @@ public class CameraTilt : MonoBehaviour
 			else if(TiltUtils.cameraLook() == CameraLook.XY)transform.LookAt(initialLook,Vector3.up);
 		}
 	}
-	public void Main ()
-	{
-	}
 }
