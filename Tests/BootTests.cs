@@ -8,7 +8,7 @@ using Xunit;
 public class BootTests : Play
 {
 	[Fact]
-	public void Job01_BootLoadsDataCountsTheLaunchAndOpensTheMainMenu()
+	public void BootLoadsDataCountsTheLaunchAndOpensTheMainMenu()
 	{
 		boot();
 		Assert.Equal(Scenes.MAIN_MENU, scene);

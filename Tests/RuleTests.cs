@@ -1,4 +1,4 @@
-// The rules and error paths that the jobs rest on, each played through Example's scenes.
+// The rules and error paths that the game's features rest on, each played through Example's scenes.
 using System;
 using System.Collections;
 using System.Diagnostics;

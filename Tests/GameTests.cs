@@ -1,4 +1,4 @@
-// One test per job of JOBS.md (2 to 24; job 1 is in BootTests): each starts the game through Example's scenes
+// One test for each thing the game does (the boot is in BootTests): each starts the game through Example's scenes
 // and plays it as the device (taps, drags, the back key, game time), then checks what the game computed.
 using System;
 using System.Linq;
@@ -6,7 +6,7 @@ using Prime31;
 using UnityEngine;
 using Xunit;
 
-public class JobTests : Play
+public class GameTests : Play
 {
 	// a part of an open popup (or another root), by name
 	static GameObject part(string root, string name) { return Host.Objects().First(o => o.name == name && o.active && o.transform.parent != null && o.transform.parent.gameObject.name == root); }
@@ -15,7 +15,7 @@ public class JobTests : Play
 	static void until(Func<bool> done) { for (int i = 0; i < 300 && !done(); i++) frame(); }
 
 	[Fact]
-	public void Job02_MainMenuShowsLocalisedLabelsAnimatesInButtonsOnlyAfterwardsAndTheBackKeyQuits()
+	public void MainMenuShowsLocalisedLabelsAnimatesInButtonsOnlyAfterwardsAndTheBackKeyQuits()
 	{
 		Game.start();
 		until(() => scene == Scenes.MAIN_MENU);
@@ -35,7 +35,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job03_PlayFadesToBlackAndOpensTheDifficultyMenu()
+	public void PlayFadesToBlackAndOpensTheDifficultyMenu()
 	{
 		boot();
 		Assert.Equal(0, alpha);
@@ -51,7 +51,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job04_ADifficultyIsSavedAndOpensThePuzzlesMenuThroughThePreloaderAndBackReturns()
+	public void ADifficultyIsSavedAndOpensThePuzzlesMenuThroughThePreloaderAndBackReturns()
 	{
 		boot();
 		tap("PlayButton", 2);
@@ -76,7 +76,7 @@ public class JobTests : Play
 	static string texture(int level) { return icon(level).GetComponentsInChildren<Renderer>().First(r => r.name == "Icon").material.mainTexture.name; }
 
 	[Fact]
-	public void Job05_ThePuzzlesMenuLaysOutIconsWithEarlierWinsScrollsAndGoesBack()
+	public void ThePuzzlesMenuLaysOutIconsWithEarlierWinsScrollsAndGoesBack()
 	{
 		boot();
 		Configuration.pointsForPuzzle("easy_1", 1234);
@@ -120,7 +120,7 @@ public class JobTests : Play
 	static int clock { get { return find<Clock>().getSeconds(); } }
 
 	[Fact]
-	public void Job06_AnUnlockedIconStopsTheMusicSavesTheLevelAndOpensIt()
+	public void AnUnlockedIconStopsTheMusicSavesTheLevelAndOpensIt()
 	{
 		boot();
 		Configuration.isPuzzleLocked("easy_2", false);
@@ -137,7 +137,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job07_TheLevelsBlocksAreBuiltADragMovesOneAndSnapsWithItsSoundWhileTheClockAndSkyRun()
+	public void TheLevelsBlocksAreBuiltADragMovesOneAndSnapsWithItsSoundWhileTheClockAndSkyRun()
 	{
 		toLevel();
 		Assert.Equal(new[] { "Cube_H", "Cube_H", "Cube_V" }, cubes().Select(c => c.name).OrderBy(n => n));
@@ -158,7 +158,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job08_PauseStopsTheClockAndResumeReplayAndMenuWork()
+	public void PauseStopsTheClockAndResumeReplayAndMenuWork()
 	{
 		toLevel();
 		tap("PauseButton", 0.5f);
@@ -184,7 +184,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job09_SolvingStopsTheClockShowsThePointsAndTotalReportsThemAndThePopupButtonsWork()
+	public void SolvingStopsTheClockShowsThePointsAndTotalReportsThemAndThePopupButtonsWork()
 	{
 		toLevel();
 		solveFirstEasy();
@@ -214,7 +214,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job10_TheSoundIconTogglesTheSettingTheVolumeAndTheIcon()
+	public void TheSoundIconTogglesTheSettingTheVolumeAndTheIcon()
 	{
 		boot();
 		Assert.Equal(1, AudioListener.volume);
@@ -229,7 +229,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job11_MusicPlaysInTheMenusAndStopsInALevel()
+	public void MusicPlaysInTheMenusAndStopsInALevel()
 	{
 		boot();
 		Assert.True(music.isPlaying);
@@ -245,7 +245,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job12_ShareOpensAPopupWhoseMailAndSmsCarryTheStoreLinkAndCloseShutsIt()
+	public void ShareOpensAPopupWhoseMailAndSmsCarryTheStoreLinkAndCloseShutsIt()
 	{
 		boot();
 		run(1);
@@ -263,7 +263,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job13_GetMoreOpensTheMoreGamesWebViewAndLogsIt()
+	public void GetMoreOpensTheMoreGamesWebViewAndLogsIt()
 	{
 		boot();
 		tap("GetMoreButton", 0.5f);
@@ -273,7 +273,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job14_HelpPagesThroughSendsFeedbackSubscribesAndCloses()
+	public void HelpPagesThroughSendsFeedbackSubscribesAndCloses()
 	{
 		boot();
 		tap("HelpButton", 1);
@@ -300,7 +300,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job15_ABoughtRemoveAdsRemovesAdsHidesTheButtonAndLogsTheFirstPurchase()
+	public void ABoughtRemoveAdsRemovesAdsHidesTheButtonAndLogsTheFirstPurchase()
 	{
 		boot();
 		GoogleIAB.markPaid("smoa_removeads");
@@ -312,7 +312,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job16_TheAmazonLeaderboardButtonOpensTheLeaderboard()
+	public void TheAmazonLeaderboardButtonOpensTheLeaderboard()
 	{
 		Configuration.AMAZON_BUILD = true;
 		boot();
@@ -322,7 +322,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job17_TiltingTheDeviceMovesTheCameraAndScrollsTheBackground()
+	public void TiltingTheDeviceMovesTheCameraAndScrollsTheBackground()
 	{
 		boot();
 		Host.Acceleration(new Vector3(0.5f, -0.5f, 0));
@@ -336,7 +336,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job18_HudAlignPlacesAnObjectAtTheScreenEdgesAndCentre()
+	public void HudAlignPlacesAnObjectAtTheScreenEdgesAndCentre()
 	{
 		boot();
 		GameObject prefab = Host.Prefab("Hud");
@@ -361,7 +361,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job19_PopupsShowTheirMessageCallBackAndClear()
+	public void PopupsShowTheirMessageCallBackAndClear()
 	{
 		boot();
 		Answers answers = new GameObject("Answers").AddComponent<Answers>();
@@ -380,7 +380,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job20_InTheEditorClearSavedDataDeletesAllSavedData()
+	public void InTheEditorClearSavedDataDeletesAllSavedData()
 	{
 		Host.isEditor = true;
 		boot();
@@ -399,14 +399,14 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job21_RotationFixKeepsTheScreenAwake()
+	public void RotationFixKeepsTheScreenAwake()
 	{
 		boot();
 		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
 	}
 
 	[Fact]
-	public void Job22_TheOpenUdidDemoShowsTheIdAndOptsOutAndIn()
+	public void TheOpenUdidDemoShowsTheIdAndOptsOutAndIn()
 	{
 		Game.udidDemo();
 		frame();
@@ -421,7 +421,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job23_APriceTagShowsThePriceWithTheCoinBesideItAndHides()
+	public void APriceTagShowsThePriceWithTheCoinBesideItAndHides()
 	{
 		boot();
 		GameObject icon = Game.make("Icon", 0, 0), tag = Game.make("Price", 0, 0, 0, icon.transform);
@@ -442,7 +442,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job24_HelpersTimeStampShuffleCameraStoreIdsScenesAndSavedSettings()
+	public void HelpersTimeStampShuffleCameraStoreIdsScenesAndSavedSettings()
 	{
 		boot();
 		Assert.InRange(Utils.getTimeStamp(), DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 8 * 3600 - 2, DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 8 * 3600 + 2);
