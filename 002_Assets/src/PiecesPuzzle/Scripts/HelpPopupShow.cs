@@ -36,7 +36,7 @@ public class HelpPopupShow : UnityEngine.MonoBehaviour {
 	}
 	
 	private void onShakeComplete() {
-		HelpPopupScript hps = ((HelpPopupScript)(helpPopupPrefab.GetComponent("HelpPopupScript")));
+		HelpPopupScript hps = (HelpPopupScript)helpPopupPrefab.GetComponent("HelpPopupScript");
 		hps.cam = this.hudCam;
 		UnityEngine.Object.Instantiate(helpPopupPrefab, new UnityEngine.Vector3(0.0f, 0.0f, -4), UnityEngine.Quaternion.identity);
 	}

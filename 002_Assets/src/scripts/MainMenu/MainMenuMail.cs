@@ -2,7 +2,7 @@
 public class MainMenuMail : UnityEngine.MonoBehaviour {
 	public virtual void Start() {
 		System.Collections.Hashtable moveArgs = new Boo.Lang.Hash();
-		moveArgs.Add("y",(this.transform.position.y - 4));
+		moveArgs.Add("y",this.transform.position.y - 4);
 		moveArgs.Add("time",0.5f);
 		moveArgs.Add("delay",2.6f);
 		moveArgs.Add("easetype","easeOutQuad");

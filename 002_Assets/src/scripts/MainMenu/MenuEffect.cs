@@ -19,7 +19,7 @@ public class MenuEffect : UnityEngine.MonoBehaviour {
 	
 	private void scaleUp() {
 		System.Collections.Hashtable scaleArgs = new Boo.Lang.Hash();
-		scaleArgs.Add("scale",(new UnityEngine.Vector3((this.initialScale.x + 0.1f), this.initialScale.y, (this.initialScale.z + 0.1f))));
+		scaleArgs.Add("scale",new UnityEngine.Vector3(this.initialScale.x + 0.1f, this.initialScale.y, this.initialScale.z + 0.1f));
 		scaleArgs.Add("time",0.2f);
 		scaleArgs.Add("delay",this.delay);
 		scaleArgs.Add("easetype","easeOutQuad");
@@ -40,7 +40,7 @@ public class MenuEffect : UnityEngine.MonoBehaviour {
 	}
 	
 	private System.Collections.IEnumerator onScaledDown() {
-		yield return new UnityEngine.WaitForSeconds((this.maxDelay - this.delay));
+		yield return new UnityEngine.WaitForSeconds(this.maxDelay - this.delay);
 		this.scaleUp();
 	}
 }
